@@ -142,7 +142,7 @@ namespace XMLSimilarity
 							for (i=0; i< ((SubTreeObject) B[j]).SubTree.Length;i++)
 							{
 								lvl=Convert.ToInt32(((SubTreeObject) B[j]).SubTree[i][1])+((SubTreeObject) B[j]).level;
-								astring = astring + "(" + ((SubTreeObject) B[j]).SubTree[i][0].ToString() +" "+((SubTreeObject) B[j]).SubTree[i][1].ToString()+" "+((SubTreeObject) B[j]).SubTree[i][4].ToString()+"), ";
+								astring = astring + "(" + ((SubTreeObject) B[j]).SubTree[i][0].ToString() +" "+lvl+" "+((SubTreeObject) B[j]).SubTree[i][4].ToString()+"), ";
 							}
 							listBox1.Items.Add(astring);
 							System.Console.WriteLine(astring);

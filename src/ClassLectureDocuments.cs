@@ -357,7 +357,7 @@ namespace XMLSimilarity
 						}
 						pathRem = pathRem + "/";
 						Console.WriteLine("PathRem " + pathRem);
-						pathParent = pathParent.Replace(pathRem, "");
+						pathParent = pathParent.Remove(pathParent.Length - pathRem.Length);
 						pathParent = pathParent + "/";
 					}
 				}
@@ -524,7 +524,7 @@ namespace XMLSimilarity
 							pathRem = pathRem + mCol[j].Value;
 							Console.WriteLine("PathTem " + pathRem);
 						}
-						pathParent = pathParent.Replace(pathRem, "");
+						pathParent = pathParent.Remove(pathParent.Length - pathRem.Length);
 					}
 				}
 				Doc[index][2] = pathParent;
