@@ -14,6 +14,24 @@ namespace XMLSimilarity
 		private System.Windows.Forms.MainMenu mainMenu1;
 		private System.Windows.Forms.MenuItem menuItem1;
 		private System.Windows.Forms.MenuItem menuItem3;
+		private System.Windows.Forms.MenuItem menuItem4;
+		private System.Windows.Forms.MenuItem menuItem5;
+		private System.Windows.Forms.MenuItem menuItem6;
+		private System.Windows.Forms.MenuItem menuItem8;
+		private System.Windows.Forms.MenuItem menuItem9;
+		private System.Windows.Forms.MenuItem menuItem10;
+		private System.Windows.Forms.MenuItem menuItem13;
+		private System.Windows.Forms.MenuItem menuItem14;
+		private System.Windows.Forms.MenuItem menuItem15;
+		private System.Windows.Forms.MenuItem menuItem7;
+		private System.Windows.Forms.MenuItem menuItem11;
+		private System.Windows.Forms.MenuItem menuItem12;
+		private System.Windows.Forms.MenuItem menuItem20;
+		private System.Windows.Forms.MenuItem menuItem21;
+		private System.Windows.Forms.MenuItem menuItem16;
+		private System.Windows.Forms.MenuItem menuItem18;
+		private System.Windows.Forms.MenuItem menuItem17;
+		private System.Windows.Forms.MenuItem menuItem19;
 		private System.Windows.Forms.Label label8;
 		private System.ComponentModel.IContainer components;
 
@@ -41,13 +59,36 @@ namespace XMLSimilarity
 			this.mainMenu1 = new System.Windows.Forms.MainMenu(this.components);
 			this.menuItem1 = new System.Windows.Forms.MenuItem();
 			this.menuItem3 = new System.Windows.Forms.MenuItem();
+			this.menuItem4 = new System.Windows.Forms.MenuItem();
+			this.menuItem5 = new System.Windows.Forms.MenuItem();
+			this.menuItem6 = new System.Windows.Forms.MenuItem();
+			this.menuItem8 = new System.Windows.Forms.MenuItem();
+			this.menuItem9 = new System.Windows.Forms.MenuItem();
+			this.menuItem10 = new System.Windows.Forms.MenuItem();
+			this.menuItem13 = new System.Windows.Forms.MenuItem();
+			this.menuItem14 = new System.Windows.Forms.MenuItem();
+			this.menuItem15 = new System.Windows.Forms.MenuItem();
+			this.menuItem7 = new System.Windows.Forms.MenuItem();
+			this.menuItem11 = new System.Windows.Forms.MenuItem();
+			this.menuItem12 = new System.Windows.Forms.MenuItem();
+			this.menuItem20 = new System.Windows.Forms.MenuItem();
+			this.menuItem21 = new System.Windows.Forms.MenuItem();
+			this.menuItem16 = new System.Windows.Forms.MenuItem();
+			this.menuItem18 = new System.Windows.Forms.MenuItem();
+			this.menuItem17 = new System.Windows.Forms.MenuItem();
+			this.menuItem19 = new System.Windows.Forms.MenuItem();
 			this.label8 = new System.Windows.Forms.Label();
 			this.SuspendLayout();
 			// 
 			// mainMenu1
 			// 
 			this.mainMenu1.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-			this.menuItem1});
+			this.menuItem1,
+			this.menuItem4,
+			this.menuItem8,
+			this.menuItem13,
+			this.menuItem7,
+			this.menuItem20});
 			// 
 			// menuItem1
 			// 
@@ -61,6 +102,116 @@ namespace XMLSimilarity
 			this.menuItem3.Index = 0;
 			this.menuItem3.Text = "Exit";
 			this.menuItem3.Click += new System.EventHandler(this.menuItem3_Click);
+			// 
+			// menuItem4
+			// 
+			this.menuItem4.Index = 1;
+			this.menuItem4.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+			this.menuItem5,
+			this.menuItem6});
+			this.menuItem4.Text = "XML Document Comparison";
+			// 
+			// menuItem5
+			// 
+			this.menuItem5.Index = 0;
+			this.menuItem5.Text = "One to One Comparisons";
+			// 
+			// menuItem6
+			// 
+			this.menuItem6.Index = 1;
+			this.menuItem6.Text = "Set Comparisons and XML Documents Clustering";
+			// 
+			// menuItem8
+			// 
+			this.menuItem8.Index = 2;
+			this.menuItem8.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+			this.menuItem9,
+			this.menuItem10});
+			this.menuItem8.Text = "Doc/Gram Comparison";
+			// 
+			// menuItem9
+			// 
+			this.menuItem9.Index = 0;
+			this.menuItem9.Text = "One to One Comparisons";
+			// 
+			// menuItem10
+			// 
+			this.menuItem10.Index = 1;
+			this.menuItem10.Text = "Set Comparisons and XML Documents Classification";
+			// 
+			// menuItem13
+			// 
+			this.menuItem13.Index = 3;
+			this.menuItem13.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+			this.menuItem14,
+			this.menuItem15});
+			this.menuItem13.Text = "XML Grammar Comparison";
+			// 
+			// menuItem14
+			// 
+			this.menuItem14.Index = 0;
+			this.menuItem14.Text = "One to One Comparison and Matching";
+			// 
+			// menuItem15
+			// 
+			this.menuItem15.Index = 1;
+			this.menuItem15.Text = "Set Comparison and DTD Clustering";
+			// 
+			// menuItem7
+			// 
+			this.menuItem7.Index = 4;
+			this.menuItem7.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+			this.menuItem11,
+			this.menuItem12});
+			this.menuItem7.Text = "Synthetic XML/DTD Generator";
+			// 
+			// menuItem11
+			// 
+			this.menuItem11.Index = 0;
+			this.menuItem11.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+			this.menuItem16,
+			this.menuItem18});
+			this.menuItem11.Text = "XML Documents Generator";
+			// 
+			// menuItem12
+			// 
+			this.menuItem12.Index = 1;
+			this.menuItem12.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+			this.menuItem17,
+			this.menuItem19});
+			this.menuItem12.Text = "DTD Definitions Generator";
+			// 
+			// menuItem20
+			// 
+			this.menuItem20.Index = 5;
+			this.menuItem20.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+			this.menuItem21});
+			this.menuItem20.Text = "GML Querying";
+			// 
+			// menuItem21
+			// 
+			this.menuItem21.Index = 0;
+			this.menuItem21.Text = "GML Data Querying";
+			// 
+			// menuItem16
+			// 
+			this.menuItem16.Index = 0;
+			this.menuItem16.Text = "Generator";
+			// 
+			// menuItem18
+			// 
+			this.menuItem18.Index = 1;
+			this.menuItem18.Text = "Document Modification";
+			// 
+			// menuItem17
+			// 
+			this.menuItem17.Index = 0;
+			this.menuItem17.Text = "Generator";
+			// 
+			// menuItem19
+			// 
+			this.menuItem19.Index = 1;
+			this.menuItem19.Text = "Grammar Modification";
 			// 
 			// label8
 			// 

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -35,6 +36,28 @@ namespace XMLSimilarity.Tests
 				Thread.Sleep(20);
 			}
 			return done();
+		}
+
+		/// <summary>The control of that designer name on the form.</summary>
+		public static T Find<T>(Form form, string name) where T : Control
+		{
+			return (T)form.Controls.Find(name, true)[0];
+		}
+
+		/// <summary>Clicks the menu item reached by the menu texts, as a user would.</summary>
+		public static void Menu(Form form, params string[] texts)
+		{
+			Menu items = form.Menu;
+			foreach (string text in texts)
+				items = items.MenuItems.Cast<MenuItem>().First(m => m.Text == text);
+			((MenuItem)items).PerformClick();
+			Application.DoEvents();
+		}
+
+		/// <summary>The open form of that type, shown last.</summary>
+		public static T Open<T>() where T : Form
+		{
+			return Application.OpenForms.OfType<T>().Last();
 		}
 	}
 }
