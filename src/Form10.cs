@@ -71,7 +71,21 @@ namespace XMLSimilarity
             // 2 matches the default 'No Restrictions' entry of comboBox7.
             MappingCardinalityParam = 2;
             UserDefinedClusters = false;
-			
+			SetDefaults();
+			LoadControls();
+		}
+
+		/// <summary>
+		/// Gives the parameters their defaults before any Form10 opens, for Form9 and the
+		/// parameter forms.
+		/// </summary>
+		static Form10()
+		{
+			SetDefaults();
+		}
+
+		private static void SetDefaults()
+		{
             MatcherParameters[0] = 1.0;    
 
             MatcherParameters[1] = 0.0;
@@ -128,8 +142,10 @@ namespace XMLSimilarity
             COMANameTypeWeights[0] = 0.5;
             COMANameTypeWeights[1] = 0.5;
             COMANGramTokenSize = 1;
- 
+		}
 
+		private void LoadControls()
+		{
             folderBrowserDialog1.ShowNewFolderButton = false;
 			button4.Enabled = false;
 			comboBox2.Visible = false;
