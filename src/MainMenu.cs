@@ -192,6 +192,7 @@ namespace XMLSimilarity
 			// 
 			this.menuItem21.Index = 0;
 			this.menuItem21.Text = "GML Data Querying";
+			this.menuItem21.Click += new System.EventHandler(this.menuItem21_Click);
 			// 
 			// menuItem16
 			// 
@@ -238,6 +239,13 @@ namespace XMLSimilarity
 
 		}
 		#endregion
+
+		private void menuItem21_Click(object sender, System.EventArgs e)
+		{
+			FormGMLQuerying f = new FormGMLQuerying();
+			f.Show();
+			Close();
+		}
 
 		private void menuItem3_Click(object sender, System.EventArgs e)
 		{
