@@ -115,6 +115,7 @@ namespace XMLSimilarity
 			// 
 			this.menuItem5.Index = 0;
 			this.menuItem5.Text = "One to One Comparisons";
+			this.menuItem5.Click += new System.EventHandler(this.menuItem5_Click);
 			// 
 			// menuItem6
 			// 
@@ -238,6 +239,13 @@ namespace XMLSimilarity
 
 		}
 		#endregion
+
+		private void menuItem5_Click(object sender, System.EventArgs e)
+		{
+			Form2 f = new Form2();
+			f.Show();
+			Close();
+		}
 
 		private void menuItem3_Click(object sender, System.EventArgs e)
 		{
