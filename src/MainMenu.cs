@@ -115,6 +115,7 @@ namespace XMLSimilarity
 			// 
 			this.menuItem5.Index = 0;
 			this.menuItem5.Text = "One to One Comparisons";
+			this.menuItem5.Click += new System.EventHandler(this.menuItem5_Click);
 			// 
 			// menuItem6
 			// 
@@ -240,10 +241,20 @@ namespace XMLSimilarity
 		}
 		#endregion
 
+		private void menuItem5_Click(object sender, System.EventArgs e)
+		{
+			Open(new Form2());
+		}
+
 		private void menuItem21_Click(object sender, System.EventArgs e)
 		{
-			FormGMLQuerying f = new FormGMLQuerying();
-			f.Show();
+			Open(new FormGMLQuerying());
+		}
+
+		/// <summary>Shows the chosen screen in place of the main menu.</summary>
+		private void Open(Form Screen)
+		{
+			Screen.Show();
 			Close();
 		}
 
