@@ -197,21 +197,25 @@ namespace XMLSimilarity
 			// 
 			this.menuItem16.Index = 0;
 			this.menuItem16.Text = "Generator";
+			this.menuItem16.Click += new System.EventHandler(this.menuItem16_Click);
 			// 
 			// menuItem18
 			// 
 			this.menuItem18.Index = 1;
 			this.menuItem18.Text = "Document Modification";
+			this.menuItem18.Click += new System.EventHandler(this.menuItem18_Click);
 			// 
 			// menuItem17
 			// 
 			this.menuItem17.Index = 0;
 			this.menuItem17.Text = "Generator";
+			this.menuItem17.Click += new System.EventHandler(this.menuItem17_Click);
 			// 
 			// menuItem19
 			// 
 			this.menuItem19.Index = 1;
 			this.menuItem19.Text = "Grammar Modification";
+			this.menuItem19.Click += new System.EventHandler(this.menuItem19_Click);
 			// 
 			// label8
 			// 
@@ -238,6 +242,34 @@ namespace XMLSimilarity
 
 		}
 		#endregion
+
+		private void menuItem16_Click(object sender, System.EventArgs e)
+		{
+			Form4 f = new Form4();
+			f.Show();
+			Close();
+		}
+
+		private void menuItem18_Click(object sender, System.EventArgs e)
+		{
+			FormDocModif f = new FormDocModif();
+			f.Show();
+			Close();
+		}
+
+		private void menuItem17_Click(object sender, System.EventArgs e)
+		{
+			Form8 f = new Form8();
+			f.Show();
+			Close();
+		}
+
+		private void menuItem19_Click(object sender, System.EventArgs e)
+		{
+			FormGramModif f = new FormGramModif();
+			f.Show();
+			Close();
+		}
 
 		private void menuItem3_Click(object sender, System.EventArgs e)
 		{
