@@ -199,21 +199,25 @@ namespace XMLSimilarity
 			// 
 			this.menuItem16.Index = 0;
 			this.menuItem16.Text = "Generator";
+			this.menuItem16.Click += new System.EventHandler(this.menuItem16_Click);
 			// 
 			// menuItem18
 			// 
 			this.menuItem18.Index = 1;
 			this.menuItem18.Text = "Document Modification";
+			this.menuItem18.Click += new System.EventHandler(this.menuItem18_Click);
 			// 
 			// menuItem17
 			// 
 			this.menuItem17.Index = 0;
 			this.menuItem17.Text = "Generator";
+			this.menuItem17.Click += new System.EventHandler(this.menuItem17_Click);
 			// 
 			// menuItem19
 			// 
 			this.menuItem19.Index = 1;
 			this.menuItem19.Text = "Grammar Modification";
+			this.menuItem19.Click += new System.EventHandler(this.menuItem19_Click);
 			// 
 			// label8
 			// 
@@ -244,6 +248,26 @@ namespace XMLSimilarity
 		private void menuItem5_Click(object sender, System.EventArgs e)
 		{
 			Open(new Form2());
+		}
+
+		private void menuItem16_Click(object sender, System.EventArgs e)
+		{
+			Open(new Form4());
+		}
+
+		private void menuItem18_Click(object sender, System.EventArgs e)
+		{
+			Open(new FormDocModif());
+		}
+
+		private void menuItem17_Click(object sender, System.EventArgs e)
+		{
+			Open(new Form8());
+		}
+
+		private void menuItem19_Click(object sender, System.EventArgs e)
+		{
+			Open(new FormGramModif());
 		}
 
 		private void menuItem21_Click(object sender, System.EventArgs e)
