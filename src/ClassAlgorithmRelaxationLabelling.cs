@@ -1114,6 +1114,9 @@ namespace XMLSimilarity
 
 
 							Console.Write(DTD2[j][0] + " " + q_matrix[i,j] + "  ");
+						}
+						for(int j=0;j<DTD2.Length;j++)
+						{
 							double somme = 0;
 							for (int l=0; l<DTD2.Length;l++)
 							{	
@@ -1274,6 +1277,9 @@ namespace XMLSimilarity
 
 
 							Console.Write(DTD2[j][0] + " " + q_matrix[i,j] + "  ");
+						}
+						for(int j=0;j<DTD2.Length;j++)
+						{
 							double somme = 0;
 							for (int l=0; l<DTD2.Length;l++)
 							{	
