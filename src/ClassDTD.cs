@@ -119,6 +119,35 @@ namespace XMLSimilarity
 		}
 
 		/// <summary>
+		/// The conjunctive rows that EditDistance_DTD_XML compares with ClassLectureDocuments.ReadingDocument
+		/// rows: name without its suffix, depth, cardinality ("?" for an #IMPLIED attribute) and the row
+		/// number, which the conjunctive sub-tree identity compares. Attributes come first under their
+		/// element, where ReadingDocument puts them.
+		/// </summary>
+		public static string[][] ReadingDTDDocument_ForDocComparison(string FileName, string Chemin)
+		{
+			ArrayList Tree = new ArrayList(ReadingDTDDocument_ForDTDComparison_Core(FileName, Chemin));
+			for (int i = 1; i < Tree.Count; i++)
+				if (((string[])Tree[i])[0].EndsWith("_Att"))
+				{
+					int Parent = i - 1;
+					while (Convert.ToInt32(((string[])Tree[Parent])[1]) >= Convert.ToInt32(((string[])Tree[i])[1]))
+						Parent--;
+					while (Parent + 1 < i && ((string[])Tree[Parent + 1])[0].EndsWith("_Att"))
+						Parent++;
+					Tree.Insert(Parent + 1, Tree[i]);
+					Tree.RemoveAt(i + 1);
+				}
+			string[][] Doc = new string[Tree.Count][];
+			for (int i = 0; i < Doc.Length; i++)
+			{
+				string[] Row = (string[])Tree[i];
+				Doc[i] = new string[] { Regex.Replace(Row[0], "_(PCDATA|EMPTY|ANY|Att)$", ""), Row[1], Row[3] == "!" ? "?" : Row[3].Trim(':'), i.ToString() };
+			}
+			return Doc;
+		}
+
+		/// <summary>
 		/// Reads the group opening at Model[Pos]. Item 0 is its operator ("And" or "Or") with its
 		/// cardinality; then names as string[] {name, cardinality} and nested groups as lists.
 		/// Names are also added to Referenced.

@@ -638,6 +638,8 @@ namespace XMLSimilarity
         public static ArrayList DCWSCosts_DTD_Doc(string[][] DTD, string[][] Doc, int CostModel)
         {
             DTD_buffer = ClassSubTrees.SubTreeIdentification_ConjunctiveDTD(DTD);
+            for (int i = 0; i < DTD_buffer.Count; i++)
+                ((SubTreeObject)DTD_buffer[i]).SelfIndex = i;
             ArrayList doc2sb = ClassSubTrees.SubTreeIdentification(Doc);
             double[] CostsDoc = new double[doc2sb.Count];
 

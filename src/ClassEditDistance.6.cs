@@ -721,7 +721,28 @@ namespace XMLSimilarity
 			}
 			SubTrees1 = (ArrayList)SubTreeCosts[0];
 			SubTrees2 = (ArrayList)SubTreeCosts[1];
+			MatrixSystem.Clear();
 			double EditDistance = EditDistanceCore_DTD_XML(DTD, XML, SubTrees1, SubTrees2, 0);
+			return EditDistance;
+		}
+		//DCWS XMLDTD Gui Application
+		public static double EditDistance_DTD_XML(string [][] DTD, string [][] XML, bool SubTreeCostScheme, ListBox listBox1)
+		{
+			ArrayList SubTreeCosts = new ArrayList();
+			ArrayList SubTrees1 = new ArrayList();
+			ArrayList SubTrees2 = new ArrayList();
+			if (!SubTreeCostScheme)
+			{
+				SubTreeCosts = DCWSCosts_DTD_Doc(DTD, XML, 0);
+			}
+			SubTrees1 = (ArrayList)SubTreeCosts[0];
+			SubTrees2 = (ArrayList)SubTreeCosts[1];
+			MatrixSystem.Clear();
+			EScript.Clear();
+			double EditDistance = EditDistanceCore_DTD_XML(DTD, XML, SubTrees1, SubTrees2, 0);
+			EditScriptRecoveryConjunctiveDTD(DTD, XML, SubTrees1, SubTrees2);
+			EScript.Reverse();
+			AffichageEDMappingsConjunctiveDTD(DTD, XML, SubTrees1, SubTrees2, listBox1);
 			return EditDistance;
 		}
 

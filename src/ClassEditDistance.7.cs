@@ -209,6 +209,7 @@ namespace XMLSimilarity
 					}
 				}
 			}
+			MatrixSystem.Add(new ArrayList(new object[] { Dist, LSubTree1, LSubTree2 }));
 			return Dist[n1,n2];
 		} //End Function
 

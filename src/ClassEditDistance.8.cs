@@ -388,11 +388,12 @@ namespace XMLSimilarity
                 for (int l = k; l < D.Count; l++)
                 {
                     
-                    bool TemporaryValue = ClassSubTrees.SubTreeIdentity_Relaxed((SubTreeObject)D[l], (SubTreeObject)subtreeDTD_obj);
+                    bool TemporaryValue = ClassSubTrees.ConjunctiveDTDSubTreeIdentity_Relaxed((SubTreeObject)D[l], (SubTreeObject)subtreeDTD_obj);
                                            
                     if (TemporaryValue)
                     {
-                        ((SubTreeObject)subtreeDTD_obj).cost = ((SubTreeObject)D[l]).cost;
+                        // As in EditDistanceCore_DTD_XML, leaving out a "?" or "*" entry costs nothing.
+                        ((SubTreeObject)subtreeDTD_obj).cost = ((SubTreeObject)subtreeDTD_obj).SubTree[0][2] == "?" || ((SubTreeObject)subtreeDTD_obj).SubTree[0][2] == "*" ? 0 : ((SubTreeObject)D[l]).cost;
                         ((SubTreeObject)subtreeDTD_obj).MostSimilarSubtreeIndexes = ((SubTreeObject)D[l]).MostSimilarSubtreeIndexes;
                         ((SubTreeObject)subtreeDTD_obj).SelfIndex = ((SubTreeObject)D[l]).SelfIndex;
                         k = l + 1;
@@ -504,7 +505,9 @@ namespace XMLSimilarity
                         }
                                
                        
-                        z1--;
+                        // A "*" entry stays when it also took the previous document subtree.
+                        if (((SubTreeObject)DTDOneLevelSubTreeArray[z1]).SubTree[0][2] != "*" || C[z1 - 1, z2 - 1] <= C[z1, z2 - 1])
+                            z1--;
                         z2--;
                    }
             }
