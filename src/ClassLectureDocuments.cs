@@ -748,6 +748,8 @@ namespace XMLSimilarity
 		/// </summary>
 		public static string ReadingFile(string FileName,string Ch)
 		{
+			// Under Mono a relative folder joined with a backslash is not found; a full one is.
+			Ch = Path.GetFullPath(Ch);
 			string txtFile = Ch+"\\"+FileName+".txt";
 			string xmlFile = Ch+"\\"+FileName+".xml";
 			string dtdFile = Ch+"\\"+FileName+".dtd";
@@ -804,6 +806,8 @@ namespace XMLSimilarity
 		/// </summary>
 		private static string ReadingXMLFile(string FileName,string Ch)
 		{
+			// Under Mono a relative folder joined with a backslash is not found; a full one is.
+			Ch = Path.GetFullPath(Ch);
 			Console.WriteLine("ououuuuuuuuuuuu");
 			string txtFile = Ch+"\\"+FileName+".txt";
 			string xmlFile = Ch+"\\"+FileName+".xml";
