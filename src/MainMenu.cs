@@ -134,11 +134,13 @@ namespace XMLSimilarity
 			// 
 			this.menuItem9.Index = 0;
 			this.menuItem9.Text = "One to One Comparisons";
+			this.menuItem9.Click += new System.EventHandler(this.menuItem9_Click);
 			// 
 			// menuItem10
 			// 
 			this.menuItem10.Index = 1;
 			this.menuItem10.Text = "Set Comparisons and XML Documents Classification";
+			this.menuItem10.Click += new System.EventHandler(this.menuItem10_Click);
 			// 
 			// menuItem13
 			// 
@@ -244,6 +246,16 @@ namespace XMLSimilarity
 		private void menuItem5_Click(object sender, System.EventArgs e)
 		{
 			Open(new Form2());
+		}
+
+		private void menuItem9_Click(object sender, System.EventArgs e)
+		{
+			Open(new Form5());
+		}
+
+		private void menuItem10_Click(object sender, System.EventArgs e)
+		{
+			Open(new Form7());
 		}
 
 		private void menuItem21_Click(object sender, System.EventArgs e)
