@@ -121,6 +121,7 @@ namespace XMLSimilarity
 			// 
 			this.menuItem6.Index = 1;
 			this.menuItem6.Text = "Set Comparisons and XML Documents Clustering";
+			this.menuItem6.Click += new System.EventHandler(this.menuItem6_Click);
 			// 
 			// menuItem8
 			// 
@@ -134,11 +135,13 @@ namespace XMLSimilarity
 			// 
 			this.menuItem9.Index = 0;
 			this.menuItem9.Text = "One to One Comparisons";
+			this.menuItem9.Click += new System.EventHandler(this.menuItem9_Click);
 			// 
 			// menuItem10
 			// 
 			this.menuItem10.Index = 1;
 			this.menuItem10.Text = "Set Comparisons and XML Documents Classification";
+			this.menuItem10.Click += new System.EventHandler(this.menuItem10_Click);
 			// 
 			// menuItem13
 			// 
@@ -152,11 +155,13 @@ namespace XMLSimilarity
 			// 
 			this.menuItem14.Index = 0;
 			this.menuItem14.Text = "One to One Comparison and Matching";
+			this.menuItem14.Click += new System.EventHandler(this.menuItem14_Click);
 			// 
 			// menuItem15
 			// 
 			this.menuItem15.Index = 1;
 			this.menuItem15.Text = "Set Comparison and DTD Clustering";
+			this.menuItem15.Click += new System.EventHandler(this.menuItem15_Click);
 			// 
 			// menuItem7
 			// 
@@ -248,6 +253,31 @@ namespace XMLSimilarity
 		private void menuItem5_Click(object sender, System.EventArgs e)
 		{
 			Open(new Form2());
+		}
+
+		private void menuItem6_Click(object sender, System.EventArgs e)
+		{
+			Open(new Form3());
+		}
+
+		private void menuItem9_Click(object sender, System.EventArgs e)
+		{
+			Open(new Form5());
+		}
+
+		private void menuItem10_Click(object sender, System.EventArgs e)
+		{
+			Open(new Form7());
+		}
+
+		private void menuItem14_Click(object sender, System.EventArgs e)
+		{
+			Open(new Form9());
+		}
+
+		private void menuItem15_Click(object sender, System.EventArgs e)
+		{
+			Open(new Form10());
 		}
 
 		private void menuItem16_Click(object sender, System.EventArgs e)

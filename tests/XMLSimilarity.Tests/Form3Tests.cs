@@ -1,0 +1,69 @@
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace XMLSimilarity.Tests
+{
+	public class Form3Tests
+	{
+		/// <summary>Opens Form3 from MainMenu, uploads the folder and picks the algorithm and mode.</summary>
+		static Form3 Upload(string folder, string algorithm, string mode)
+		{
+			Directory.CreateDirectory("LogFiles");
+			Ui.Menu(new MainMenu(), "XML Document Comparison", "Set Comparisons and XML Documents Clustering");
+			Form3 form = Ui.Open<Form3>();
+			Ui.Find<TextBox>(form, "textBox4").Text = folder;
+			Ui.Find<Button>(form, "button3").PerformClick();
+			Ui.Find<ComboBox>(form, "comboBox6").SelectedItem = algorithm;
+			Ui.Find<ComboBox>(form, "comboBox3").SelectedItem = mode;
+			return form;
+		}
+
+		static string[] Compute(Form form)
+		{
+			Ui.Find<Button>(form, "button4").PerformClick();
+			return Ui.Find<ListBox>(form, "listBox1").Items.Cast<object>().Select(o => o.ToString().Trim()).ToArray();
+		}
+
+		/// <summary>The printed clusters, each its sorted document names.</summary>
+		public static string[] Clusters(string[] lines)
+		{
+			return lines.Select((l, i) => l.Contains(" comprises of the following ")
+					? string.Join(" ", lines.Skip(i + 1).TakeWhile(d => d != "" && !d.StartsWith("Cluster")).OrderBy(d => d)) : null)
+				.Where(c => c != null).OrderBy(c => c).ToArray();
+		}
+
+		[Fact]
+		public void OneAgainstTheRestRanksTheNearCopyFirst()
+		{
+			Ui.Run(() =>
+			{
+				string folder = Files.Folder("A_1.xml", "<a><b/><c/><d/></a>", "A_2.xml", "<a><b/><c/></a>", "B_1.xml", "<x><y><z/></y></x>");
+				Form3 form = Upload(folder, "Chawathe", "Comparing an XML document to remaining directory documents");
+				Ui.Find<ComboBox>(form, "comboBox2").SelectedItem = "A_1";
+				string[] sims = Compute(form).Where(l => l.StartsWith("Sim(' A_1'")).ToArray();
+				Assert.StartsWith("Sim(' A_1', ' A_1') = 1", sims[0]);
+				Assert.StartsWith("Sim(' A_1', ' A_2') = 0.5", sims[1]);
+				Assert.Equal(3, sims.Length);
+			});
+		}
+
+		[Fact]
+		public void SingleLevelClusteringFindsTheTwoSetsWithPrecisionOne()
+		{
+			Ui.Run(() =>
+			{
+				string folder = Files.Folder("A_1.xml", "<a><b/><c/></a>", "A_2.xml", "<a><b/><c/><d/></a>",
+					"B_1.xml", "<x><y><z/></y></x>", "B_2.xml", "<x><y><z/><w/></y></x>");
+				Form3 form = Upload(folder, "Chawathe", "Single-level clustering of XML documents");
+				Ui.Find<TextBox>(form, "textBox2").Text = "0.4";
+				Ui.Find<CheckBox>(form, "checkBox1").Checked = true;
+				string[] lines = Compute(form);
+				Assert.Equal(new[] { "A_1 A_2", "B_1 B_2" }, Clusters(lines));
+				Assert.Contains("Global Precision = 1", lines);
+				Assert.True(File.Exists(@"LogFiles/testLog1.txt"));
+			});
+		}
+	}
+}
