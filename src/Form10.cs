@@ -261,6 +261,8 @@ namespace XMLSimilarity
 
 			if (System.IO.Directory.Exists(DTDFolderPath) && textBox4.Enabled && textBox4.Text.Trim() != "")
 			{
+				// Under Mono a relative folder joined with a backslash is not found; a full one is.
+				textBox4.Text = DTDFolderPath = Path.GetFullPath(DTDFolderPath);
 				DirectoryInfo DTDDocuments = new DirectoryInfo (DTDFolderPath);
 				FileInfo[] DTDFiles = DTDDocuments.GetFiles();
 				listBox1.Items.Clear();

@@ -1010,6 +1010,8 @@ namespace XMLSimilarity
 			XMLDocumentFiles.Clear();
 			if (System.IO.Directory.Exists(pathname) && textBox4.Enabled && textBox4.Text.Trim() != "")
 			{
+				// Under Mono a relative folder joined with a backslash is not found; a full one is.
+				textBox4.Text = pathname = Path.GetFullPath(pathname);
 				DirectoryInfo XMLFolder = new DirectoryInfo(pathname); FileInfo[] XMLFiles = XMLFolder.GetFiles();
 				
 				listBox1.Items.Clear(); comboBox2.Items.Clear();
