@@ -13,7 +13,7 @@ namespace XMLSimilarity.Tests
 			Directory.CreateDirectory("LogFiles");
 			Ui.Menu(new MainMenu(), "XML Document Comparison", "Set Comparisons and XML Documents Clustering");
 			Form3 form = Ui.Open<Form3>();
-			Ui.Find<TextBox>(form, "textBox4").Text = folder;
+			if (folder != null) Ui.Find<TextBox>(form, "textBox4").Text = folder;
 			Ui.Find<Button>(form, "button3").PerformClick();
 			Ui.Find<ComboBox>(form, "comboBox6").SelectedItem = algorithm;
 			Ui.Find<ComboBox>(form, "comboBox3").SelectedItem = mode;
@@ -63,6 +63,26 @@ namespace XMLSimilarity.Tests
 				Assert.Equal(new[] { "A_1 A_2", "B_1 B_2" }, Clusters(lines));
 				Assert.Contains("Global Precision = 1", lines);
 				Assert.True(File.Exists(@"LogFiles/testLog1.txt"));
+			});
+		}
+	
+		[Fact]
+		public void UserClustersRenameTheFilesOfTheDefaultRelativeFolder()
+		{
+			Ui.Run(() =>
+			{
+				// The screen's default folder, XMLFolder, in the working folder.
+				if (Directory.Exists("XMLFolder")) Directory.Delete("XMLFolder", true);
+				Directory.CreateDirectory("XMLFolder");
+				File.WriteAllText("XMLFolder/A_1.xml", "<a><b/></a>");
+				File.WriteAllText("XMLFolder/B_1.xml", "<x><y/></x>");
+				Form3 form = Upload(null, "Chawathe", "Single-level clustering of XML documents");
+				Ui.Find<CheckBox>(form, "checkBox2").Checked = true;
+				Ui.Find<Button>(form, "button1").PerformClick();
+				Ui.Find<Button>(form, "button2").PerformClick();
+				Ui.Find<Button>(form, "button2").PerformClick();
+				Assert.Equal(new[] { "UserCluster0_A_1.xml", "UserCluster0_B_1.xml" }, Directory.GetFiles("XMLFolder").Select(Path.GetFileName).OrderBy(f => f));
+				Assert.Equal(new[] { "UserCluster0_A_1 UserCluster0_B_1" }, Clusters(Compute(form)));
 			});
 		}
 	}
