@@ -120,9 +120,9 @@ namespace XMLSimilarity
 
 		/// <summary>
 		/// The conjunctive rows that EditDistance_DTD_XML compares with ClassLectureDocuments.ReadingDocument
-		/// rows: name without its suffix, depth, cardinality ("?" for an #IMPLIED attribute) and the row
-		/// number, which the conjunctive sub-tree identity compares. Attributes come first under their
-		/// element, where ReadingDocument puts them.
+		/// rows: name without its suffix, depth, cardinality ("?" for an #IMPLIED attribute and for the
+		/// members of a choice) and the row number, which the conjunctive sub-tree identity compares.
+		/// Attributes come first under their element, where ReadingDocument puts them.
 		/// </summary>
 		public static string[][] ReadingDTDDocument_ForDocComparison(string FileName, string Chemin)
 		{
@@ -142,7 +142,10 @@ namespace XMLSimilarity
 			for (int i = 0; i < Doc.Length; i++)
 			{
 				string[] Row = (string[])Tree[i];
-				Doc[i] = new string[] { Regex.Replace(Row[0], "_(PCDATA|EMPTY|ANY|Att)$", ""), Row[1], Row[3] == "!" ? "?" : Row[3].Trim(':'), i.ToString() };
+				// The rows hold no groups: a choice or an optional or repeated group passes that on to its members.
+				bool Optional = Row[3] == "?" || Row[3] == "*" || Row[3] == "!" || Regex.IsMatch(Row[5], "(^|,)(Or|And[?*])");
+				bool Repeated = Row[3] == "+" || Row[3] == "*" || Regex.IsMatch(Row[5], "(^|,)(And|Or)[+*]");
+				Doc[i] = new string[] { Regex.Replace(Row[0], "_(PCDATA|EMPTY|ANY|Att)$", ""), Row[1], Optional ? (Repeated ? "*" : "?") : (Repeated ? "+" : ""), i.ToString() };
 			}
 			return Doc;
 		}

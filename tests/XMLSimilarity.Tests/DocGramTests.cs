@@ -57,6 +57,9 @@ namespace XMLSimilarity.Tests
 				// z is the last of b's sub-trees, not a's root, which has the same (no) cardinality.
 				items = Compare(folder, "pair.dtd", "pairs.xml");
 				Assert.Equal("Source node/SubTree: z 2  (ID = 7) - Destination node/SubTree: w 2 (ID =7)", items[3]);
+				// The other branch of a choice is left out free as well.
+				folder = Files.Folder("choice.dtd", "<!ELEMENT r (a | b)><!ELEMENT a EMPTY><!ELEMENT b EMPTY>", "c.xml", "<r><a/></r>");
+				Assert.EndsWith("-- Distance value = 0", Compare(folder, "choice.dtd", "c.xml").Last());
 			});
 		}
 
