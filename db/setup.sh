@@ -10,4 +10,4 @@ as_postgres "-tc \"SELECT 1 FROM pg_roles WHERE rolname = 'xmlsimilarity'\"" | g
 	as_postgres "-c \"CREATE ROLE xmlsimilarity LOGIN PASSWORD 'xmlsimilarity'\""
 as_postgres "-tc \"SELECT 1 FROM pg_database WHERE datname = 'xmlsimilarity'\"" | grep -q 1 ||
 	as_postgres "-c \"CREATE DATABASE xmlsimilarity OWNER xmlsimilarity\""
-PGPASSWORD=xmlsimilarity psql -q -v ON_ERROR_STOP=1 -h 127.0.0.1 -U xmlsimilarity -d xmlsimilarity -f word_similarity.sql
+PGOPTIONS=--client-min-messages=warning PGPASSWORD=xmlsimilarity psql -q -v ON_ERROR_STOP=1 -h 127.0.0.1 -U xmlsimilarity -d xmlsimilarity -f word_similarity.sql
