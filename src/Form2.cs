@@ -429,14 +429,9 @@ namespace XMLSimilarity
 		/// </summary>
 		private string[][] ReadDocument(string path, TreeView treeView, out string name)
 		{
-			string folder = ".";
-			int slash = path.LastIndexOfAny(new char[] {'\\', '/'});
-			// Under Mono a backslash path is found only when it is absolute or starts with ".".
-			if (slash >= 0) folder = Path.GetFullPath(path.Substring(0, slash + 1));
-			string file = path.Substring(slash + 1);
-			name = file;
-			// A shorter name is kept whole, so the reader reports it as a missing file.
-			if (name.Length > 4) name = name.Substring(0, name.Length - 4);
+			string folder;
+			name = Form5.FileName(path, out folder);
+			string file = path.Substring(path.LastIndexOfAny(new char[] {'\\', '/'}) + 1);
 			try
 			{
 				string[][] Document = ClassLectureDocuments.ReadingDocument(name, folder);

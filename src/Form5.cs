@@ -284,11 +284,10 @@ namespace XMLSimilarity
 		/// <summary>
 		/// The file name of path less its 4-character extension, and its folder.
 		/// </summary>
-		private static string FileName(string path, out string folder)
+		internal static string FileName(string path, out string folder)
 		{
 			int slash = path.LastIndexOfAny(new char[] {'\\', '/'});
-			// Under Mono a backslash path is found only when it is absolute or starts with ".".
-			folder = slash >= 0 ? Path.GetFullPath(path.Substring(0, slash + 1)) : ".";
+			folder = slash >= 0 ? path.Substring(0, slash + 1) : ".";
 			string name = path.Substring(slash + 1);
 			return name.Length > 4 ? name.Substring(0, name.Length - 4) : name;
 		}
