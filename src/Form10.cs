@@ -449,7 +449,8 @@ namespace XMLSimilarity
 			DirectoryInfo DTDDocuments = new DirectoryInfo (DTDFolderPath);
 			// The folder is listed again here, and every index into DTDFiles is also used as an
 			// index into DTDDocumentFiles. Both listings must therefore return the same files in
-			// the same order, which holds only while the folder is unchanged since the upload.
+			// the same order, which holds while the folder is unchanged since the upload but by
+			// the user-cluster renames, which reorder DTDDocumentFiles.
 			FileInfo[] DTDFiles = DTDDocuments.GetFiles();
 			// ChosenDoc is −1 until an upload or a grammar selection matches a file name; while it
 			// is −1, Mode 1 produces no listing.
@@ -1359,6 +1360,7 @@ namespace XMLSimilarity
             }
             // The recursive delete also removes anything still left in SystemTemp.
             System.IO.Directory.Delete(TempDir, true);
+            MatchListing(DTDFiles);
 
             // The flag is set only after all moves have succeeded. While it is true, navigation,
             // upload and browsing first restore the original names.
@@ -1397,10 +1399,25 @@ namespace XMLSimilarity
                 TempFiles[i].MoveTo(DTDFolderPath + "\\" + TempFiles[i].Name.ToString());
             }
             System.IO.Directory.Delete(TempDir, true);
+            MatchListing(DTDFiles);
 
             UserDefinedClusters = false;
             UserClusterNames.Clear();
             UserClusters.Clear();
+        }
+
+        /// <summary>
+        /// Puts DTDDocumentFiles in the order of a new listing of the folder in textBox4 once its
+        /// files are renamed; Renamed holds the files of the old listing under their new names.
+        /// </summary>
+        private void MatchListing(FileInfo[] Renamed)
+        {
+            ArrayList Documents = new ArrayList();
+            foreach (FileInfo DTDFile in new DirectoryInfo(textBox4.Text.Trim()).GetFiles())
+            {
+                Documents.Add(DTDDocumentFiles[Array.FindIndex(Renamed, Old => Old.Name == DTDFile.Name)]);
+            }
+            DTDDocumentFiles = Documents;
         }
 
         /// <summary>

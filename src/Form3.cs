@@ -1189,7 +1189,7 @@ namespace XMLSimilarity
 			//  Read Pathname for folder, and then Open the DirectoryInfo object
 			string pathname = this.textBox4.Text.Trim();
 			// Indices here must match XMLDocumentFiles, so the folder must not change between
-			// upload and this run.
+			// upload and this run but by the user-cluster renames, which reorder XMLDocumentFiles.
 			DirectoryInfo XMLFolder = new DirectoryInfo(pathname);
 			FileInfo[] XMLFiles = XMLFolder.GetFiles();
 
@@ -2172,6 +2172,7 @@ namespace XMLSimilarity
 				XMLFiles1[i].MoveTo(pathname + "\\" + XMLFiles1[i].Name.ToString());
 			}
 			Directory.Delete(newPath, true);
+			this.MatchListing(XMLFiles);
 			// Marks the folder as renamed so RestoreDTDClusters runs before the next reload, mode
 			// change or navigation.
 			this.UserDefinedClusters = true;
@@ -2206,10 +2207,26 @@ namespace XMLSimilarity
 				XMLFiles1[i].MoveTo(pathname + "\\" + XMLFiles1[i].Name.ToString());
 			}
 			Directory.Delete(newPath, true);
+			this.MatchListing(XMLFiles);
 			// Clears the cluster definitions so a later definition starts again from UserCluster0.
 			UserDefinedClusters = false;
 			UserClusterNames.Clear();
 			UserClusters.Clear();
+		}
+		#endregion
+		#region MatchListing                                        (Form3)
+		/// <summary>
+		/// Puts XMLDocumentFiles in the order of a new listing of the folder in textBox4 once its
+		/// files are renamed; Renamed holds the files of the old listing under their new names.
+		/// </summary>
+		private void MatchListing(FileInfo[] Renamed)
+		{
+			ArrayList Documents = new ArrayList();
+			foreach (FileInfo XMLFile in new DirectoryInfo(this.textBox4.Text.Trim()).GetFiles())
+			{
+				Documents.Add(XMLDocumentFiles[Array.FindIndex(Renamed, Old => Old.Name == XMLFile.Name)]);
+			}
+			XMLDocumentFiles = Documents;
 		}
 		#endregion
 		#region CreateF										        (Form3)

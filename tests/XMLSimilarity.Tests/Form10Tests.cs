@@ -14,12 +14,12 @@ namespace XMLSimilarity.Tests
 			"B_2.dtd", "<!ELEMENT x (y+, w?)> <!ELEMENT y (z)> <!ELEMENT z EMPTY> <!ELEMENT w (#PCDATA)>" };
 
 		/// <summary>Opens Form10 from MainMenu, uploads the grammars and picks the algorithm and mode.</summary>
-		static Form10 Upload(string algorithm, string mode)
+		static Form10 Upload(string algorithm, string mode, params string[] grammars)
 		{
 			Directory.CreateDirectory("LogFiles");
 			Ui.Menu(new MainMenu(), "XML Grammar Comparison", "Set Comparison and DTD Clustering");
 			Form10 form = Ui.Open<Form10>();
-			Ui.Find<TextBox>(form, "textBox4").Text = Files.Folder(Grammars);
+			Ui.Find<TextBox>(form, "textBox4").Text = Files.Folder(grammars.Length > 0 ? grammars : Grammars);
 			Ui.Find<ComboBox>(form, "comboBox6").SelectedItem = algorithm;
 			Ui.Find<Button>(form, "button3").PerformClick();
 			Ui.Find<ComboBox>(form, "comboBox6").SelectedItem = algorithm;
@@ -85,6 +85,27 @@ namespace XMLSimilarity.Tests
 				// A newly loaded Form10 puts the defaults back for the tests that follow.
 				new Form10().Show();
 				Assert.Equal(1, Form10.MatcherParameters[0]);
+			});
+		}
+
+		[Fact]
+		public void UserClustersKeepEachGrammarWithItsName()
+		{
+			Ui.Run(() =>
+			{
+				const string PCDATA = " (#PCDATA)> <!ELEMENT ";
+				Form10 form = Upload("SDS", "Single-level clustering of DTD grammars",
+					"Book_1.dtd", "<!ELEMENT book (title, author, year)> <!ELEMENT title" + PCDATA + "author" + PCDATA + "year (#PCDATA)>",
+					"Book_2.dtd", "<!ELEMENT book (title, author)> <!ELEMENT title" + PCDATA + "author (#PCDATA)>",
+					"Book_3.dtd", "<!ELEMENT book (title, author, price)> <!ELEMENT title" + PCDATA + "author" + PCDATA + "price (#PCDATA)>",
+					"Car_1.dtd", "<!ELEMENT car (make)> <!ELEMENT make (model)> <!ELEMENT model (#PCDATA)>",
+					"Car_2.dtd", "<!ELEMENT car (make, engine)> <!ELEMENT make (model)> <!ELEMENT model" + PCDATA + "engine (#PCDATA)>",
+					"Pet_1.dtd", "<!ELEMENT pet (name, kind)> <!ELEMENT name" + PCDATA + "kind (breed)> <!ELEMENT breed (#PCDATA)>",
+					"Pet_2.dtd", "<!ELEMENT pet (name, kind)> <!ELEMENT name" + PCDATA + "kind (breed, color)> <!ELEMENT breed" + PCDATA + "color (#PCDATA)>");
+				Ui.Find<TextBox>(form, "textBox2").Text = "0.5";
+				Form3Tests.DefineUserClusters(form, null, "Book", "Car", null, "Pet");
+				Assert.Equal(new[] { "UserCluster0_Book_1 UserCluster0_Book_2 UserCluster0_Book_3", "UserCluster0_Car_1 UserCluster0_Car_2",
+					"UserCluster1_Pet_1 UserCluster1_Pet_2" }, Form3Tests.Clusters(Compute(form)));
 			});
 		}
 	}

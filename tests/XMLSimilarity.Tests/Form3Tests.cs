@@ -85,5 +85,36 @@ namespace XMLSimilarity.Tests
 				Assert.Equal(new[] { "UserCluster0_A_1 UserCluster0_B_1" }, Clusters(Compute(form)));
 			});
 		}
+
+		/// <summary>Defines user clusters as a user would: New Cluster, then Add for each set, in that order (null for New Cluster).</summary>
+		internal static void DefineUserClusters(Form form, params string[] sets)
+		{
+			Ui.Find<CheckBox>(form, "checkBox2").Checked = true;
+			foreach (string set in sets)
+			{
+				if (set != null) Ui.Find<ComboBox>(form, "comboBox9").Text = set;
+				Ui.Find<Button>(form, set == null ? "button1" : "button2").PerformClick();
+			}
+		}
+
+		[Fact]
+		public void UserClustersKeepEachDocumentWithItsName()
+		{
+			Ui.Run(() =>
+			{
+				string folder = Files.Folder("Book_1.xml", "<book><title/><author/><year/></book>", "Book_2.xml", "<book><title/><author/></book>",
+					"Book_3.xml", "<book><title/><author/><price/></book>", "Car_1.xml", "<car><make><model/></make></car>",
+					"Car_2.xml", "<car><make><model/></make><engine/></car>", "Pet_1.xml", "<pet><name/><kind><breed/></kind></pet>",
+					"Pet_2.xml", "<pet><name/><kind><breed/><color/></kind></pet>");
+				Form3 form = Upload(folder, "Chawathe", "Single-level clustering of XML documents");
+				Ui.Find<TextBox>(form, "textBox2").Text = "0.4";
+				Ui.Find<CheckBox>(form, "checkBox1").Checked = true;
+				DefineUserClusters(form, null, "Book", "Car", null, "Pet");
+				string[] lines = Compute(form);
+				Assert.Equal(new[] { "UserCluster0_Book_1 UserCluster0_Book_2 UserCluster0_Book_3", "UserCluster0_Car_1 UserCluster0_Car_2",
+					"UserCluster1_Pet_1 UserCluster1_Pet_2" }, Clusters(lines));
+				Assert.Contains("Global Recall = 0.714286", lines);
+			});
+		}
 	}
 }
