@@ -111,7 +111,8 @@ namespace XMLSimilarity
 					astring += "(ID= " + OneES.SourceSubTreeIndex + "): ";
 					for (i=0; i< ((SubTreeObject) A[OneES.SourceSubTreeIndex]).SubTree.Length;i++)
 					{
-						astring = astring + "(" + ((SubTreeObject) A[OneES.SourceSubTreeIndex]).SubTree[i][0].ToString() +" "+((SubTreeObject) A[OneES.SourceSubTreeIndex]).SubTree[i][1].ToString()+" "+((SubTreeObject) A[OneES.SourceSubTreeIndex]).SubTree[i][4].ToString()+"), ";
+						lvl=Convert.ToInt32(((SubTreeObject) A[OneES.SourceSubTreeIndex]).SubTree[i][1])+((SubTreeObject) A[OneES.SourceSubTreeIndex]).level;
+						astring = astring + "(" + ((SubTreeObject) A[OneES.SourceSubTreeIndex]).SubTree[i][0].ToString() +" "+lvl+" "+((SubTreeObject) A[OneES.SourceSubTreeIndex]).SubTree[i][4].ToString()+"), ";
 					}
 					listBox1.Items.Add(astring);
 					System.Console.WriteLine(astring);

@@ -386,14 +386,21 @@ namespace XMLSimilarity
 			}
 			listBox1.Items.Clear(); listBox2.Items.Clear(); treeView1.Nodes.Clear(); treeView2.Nodes.Clear();
 			DataDocuments.Clear(); DataNames.Clear();
+			if (!Directory.Exists(textBox2.Text) || !File.Exists(textBox1.Text) || !File.Exists(textBox3.Text))
+			{
+				MessageBox.Show(this, Directory.Exists(textBox2.Text) ? "A GML document could not be found" : "The specified directory does not exist", "GML Data Entry Error", MessageBoxButtons.OK);
+				return;
+			}
 			// The readers take a file name less its extension and its folder, in full: Mono finds
 			// a relative path joined with a backslash nowhere.
 			DirectoryInfo DataFolder = new DirectoryInfo(textBox2.Text);
+			string FileName = textBox1.Text;
 			try
 			{
 				QueryTree = ClassReadingGML.GeneratingGMLQueryTree(Path.GetFileNameWithoutExtension(textBox1.Text), Path.GetDirectoryName(Path.GetFullPath(textBox1.Text)));
 				foreach (FileInfo DataFile in DataFolder.GetFiles())
 				{
+					FileName = DataFile.Name;
 					DataNames.Add(Path.GetFileNameWithoutExtension(DataFile.Name));
 					DataDocuments.Add(ClassReadingGML.GeneratingGMLTree(Path.GetFileNameWithoutExtension(DataFile.Name), DataFolder.FullName, Path.GetFileNameWithoutExtension(textBox3.Text), Path.GetDirectoryName(Path.GetFullPath(textBox3.Text))));
 				}
@@ -405,7 +412,7 @@ namespace XMLSimilarity
 			}
 			catch (ClassException ex)
 			{
-				MessageBox.Show(this, (ex.FileExists == 0 ? "A GML document is not well formed" : "A GML document could not be found"), "GML Data Entry Error", MessageBoxButtons.OK);
+				MessageBox.Show(this, (ex.FileExists == 0 ? "A GML document is not well formed" : "A GML document could not be found: ' " + FileName + " '"), "GML Data Entry Error", MessageBoxButtons.OK);
 				return;
 			}
 			// MergeSort_GML puts the smallest value first, so sorting on the negated similarity

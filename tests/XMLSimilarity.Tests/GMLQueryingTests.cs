@@ -1,4 +1,6 @@
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -56,6 +58,28 @@ namespace XMLSimilarity.Tests
 		public void TheConditionOnTheOtherSideOfItsBoundReversesTheRank()
 		{
 			Assert.StartsWith("1. Small", Rank("lt 1000000", 0)[0]);
+		}
+
+		[Fact]
+		public void AMissingFolderIsReportedAndTheScreenStaysOpen()
+		{
+			Ui.Run(() =>
+			{
+				new MainMenu().Show();
+				Ui.Menu(Ui.Open<MainMenu>(), "GML Querying", "GML Data Querying");
+				FormGMLQuerying form = Ui.Open<FormGMLQuerying>();
+				Ui.Find<TextBox>(form, "textBox2").Text = Path.Combine(Files.Folder(), "none");
+				// The message box is read and closed as a user would, once it shows.
+				string shown = null;
+				Timer timer = new Timer();
+				timer.Tick += (s, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Text == "GML Data Entry Error").ToList())
+					{ shown = (string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f); f.Close(); } };
+				timer.Start();
+				Ui.Find<Button>(form, "button4").PerformClick();
+				timer.Stop();
+				Assert.Equal("The specified directory does not exist", shown);
+				Assert.Contains(form, Application.OpenForms.Cast<Form>());
+			});
 		}
 	}
 }
