@@ -269,9 +269,10 @@ namespace XMLSimilarity
 		{
 			listBox1.Items.Clear();
 			string[][] Tree;
+			string Folder;
 			try
 			{
-				Tree = ClassDTD.ReadingDTDDocument_ForDTDComparison_Core(Path.GetFileNameWithoutExtension(textBox1.Text), Path.GetDirectoryName(textBox1.Text));
+				Tree = ClassDTD.ReadingDTDDocument_ForDTDComparison_Core(Form5.FileName(textBox1.Text, out Folder), Folder);
 			}
 			catch (ClassDetailedException ex)
 			{

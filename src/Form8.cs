@@ -313,9 +313,10 @@ namespace XMLSimilarity
 		{
 			listBox1.Items.Clear();
 			string[] Labels;
+			string Folder;
 			try
 			{
-				Labels = ClassLectureDocuments.ReadingTaxonomyFile(Path.GetFileNameWithoutExtension(textBox1.Text), Path.GetDirectoryName(textBox1.Text));
+				Labels = ClassLectureDocuments.ReadingTaxonomyFile(Form5.FileName(textBox1.Text, out Folder), Folder);
 			}
 			catch (Exception)
 			{

@@ -32,8 +32,8 @@ namespace XMLSimilarity
 		private System.Windows.Forms.Button button3;
 		private System.Windows.Forms.ListBox listBox1;
 		/// <summary>
-		/// True for FormDocModif: an XML document read by ClassLectureDocuments.ReadingDocument and
-		/// written back as a document.
+		/// True for FormDocModif: an XML document read by
+		/// ClassLectureDocuments.ReadingDocumentWithAttributeIdentification and written back as a document.
 		/// </summary>
 		protected bool Documents = false;
 		/// <summary>
@@ -277,22 +277,22 @@ namespace XMLSimilarity
 		}
 
 		/// <summary>
-		/// Reads the grammar into ClassDTD's 8-column rows (a document's rows of name, depth and
-		/// position are widened to 8 columns, the position as Ref), applies the chosen modification
+		/// Reads the grammar into ClassDTD's 8-column rows (a document's rows of name and depth
+		/// are widened to 8 columns, the row index as Ref), applies the chosen modification
 		/// with the percentage in textBox4 and writes the result.
 		/// </summary>
 		private void button3_Click(object sender, System.EventArgs e)
 		{
 			string[][] Gram;
 			int MaxDepth;
-			string Name = Path.GetFileNameWithoutExtension(textBox1.Text), Folder = Path.GetDirectoryName(textBox1.Text);
+			string Folder, Name = Form5.FileName(textBox1.Text, out Folder);
 			try
 			{
 				if (Documents)
 				{
-					Gram = ClassLectureDocuments.ReadingDocument(Name, Folder);
+					Gram = ClassLectureDocuments.ReadingDocumentWithAttributeIdentification(Name, Folder);
 					for (int i = 0; i < Gram.Length; i++)
-						Gram[i] = new string[] { Gram[i][0], Gram[i][1], "", "", "", "", "", Gram[i][2] };
+						Gram[i] = new string[] { Gram[i][0], Gram[i][1], "", "", "", "", "", i.ToString() };
 					MaxDepth = ClassLectureDocuments.MaxDepth;
 				}
 				else
@@ -307,6 +307,11 @@ namespace XMLSimilarity
 				return;
 			}
 			double Percentage = Convert.ToDouble(textBox4.Text);
+			if (Percentage < 0 || Percentage > 100)
+			{
+				MessageBox.Show(this, "Percentage must be in the [0, 100] interval", "Parameter Data Entry Error", MessageBoxButtons.OK);
+				return;
+			}
 			if (comboBox1.Text.StartsWith("Label Update"))
 				Gram = ClassGrammarModification.Modif_UpdateLabel(Gram, Percentage, comboBox1.Text.Substring(13));
 			else if (comboBox1.Text == "Insertion")

@@ -65,6 +65,15 @@ namespace XMLSimilarity.Tests
 		}
 
 		[Fact]
+		public void Form4ReadsABareFileNameFromTheWorkingFolder()
+		{
+			File.WriteAllText("lib.dtd", Library);
+			string folder = Files.Folder();
+			Ui.Run(() => Run<Form4>("XML Documents Generator", "Generator", "textBox1", "lib.dtd", "textBox2", folder, "textBox3", "Lib", "textBox4", "1"));
+			Assert.True(File.Exists(Path.Combine(folder, "Lib_1.xml")));
+		}
+
+		[Fact]
 		public void Form8WritesGrammarsOfTheVocabularyWithinDepthAndFanOut()
 		{
 			string folder = Files.Folder("words.txt", "a, b, c, d, e, f,\ng, h, i, j, k, l");
@@ -98,6 +107,16 @@ namespace XMLSimilarity.Tests
 			Ui.Run(() => Run<FormDocModif>("XML Documents Generator", "Document Modification", "textBox1", Path.Combine(folder, "doc.xml"),
 				"textBox2", folder, "textBox3", "Mod"));
 			Assert.Equal(new[] { "a0", "b1", "x2", "Dummy2", "Dummy1" }, ClassLectureDocuments.ReadingDocument("Mod_1", folder).Select(r => r[0] + r[1]));
+		}
+
+		[Fact]
+		public void FormDocModifWritesAttributesBackAsAttributes()
+		{
+			// 4 nodes (the attribute colour is one): 10 % deletes Ceiling(0.4) = 1, the last jar.
+			string folder = Files.Folder("shelf.xml", "<shelf colour=\"red\"><jar/><jar/></shelf>");
+			Ui.Run(() => Run<FormDocModif>("XML Documents Generator", "Document Modification", "textBox1", Path.Combine(folder, "shelf.xml"),
+				"textBox2", folder, "textBox3", "Mod", "comboBox1", "Deletion Classic", "textBox4", "10"));
+			Assert.Equal(new[] { "shelf0", "@colour1", "jar1" }, ClassLectureDocuments.ReadingDocumentWithAttributeIdentification("Mod_1", folder).Select(r => r[0] + r[1]));
 		}
 	}
 }
