@@ -147,7 +147,23 @@ namespace XMLSimilarity
 				bool Repeated = Row[3] == "+" || Row[3] == "*" || Regex.IsMatch(Row[5], "(^|,)(And|Or)[+*]");
 				Doc[i] = new string[] { Regex.Replace(Row[0], "_(PCDATA|EMPTY|ANY|Att)$", ""), Row[1], Optional ? (Repeated ? "*" : "?") : (Repeated ? "+" : ""), i.ToString() };
 			}
-			return Doc;
+			// The edit distance reads "?" and "*" alone, so a "+" entry becomes the entry once, required,
+			// then again with its sub-tree marked "*" (a+ is a, a*); from the last row, so nested ones come first.
+			ArrayList Rows = new ArrayList(Doc);
+			for (int i = Rows.Count - 1; i >= 0; i--)
+				if (((string[])Rows[i])[2] == "+")
+				{
+					int End = i + 1;
+					while (End < Rows.Count && Convert.ToInt32(((string[])Rows[End])[1]) > Convert.ToInt32(((string[])Rows[i])[1]))
+						End++;
+					for (int k = End - 1; k >= i; k--)
+						Rows.Insert(End, ((string[])Rows[k]).Clone());
+					((string[])Rows[i])[2] = "";
+					((string[])Rows[End])[2] = "*";
+				}
+			for (int i = 0; i < Rows.Count; i++)
+				((string[])Rows[i])[3] = i.ToString();
+			return (string[][])Rows.ToArray(typeof(string[]));
 		}
 
 		/// <summary>

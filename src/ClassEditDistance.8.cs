@@ -440,10 +440,9 @@ namespace XMLSimilarity
                    
                     foreach (object subtreeDTD_obj in DTDOneLevelSubTreeArray)
                     {
-                        // The DTD side is matched with ConjunctiveDTDSubTreeEquality and the XML
-                        // side with plain SubTreeEquality. The stored arrays must have been built
-                        // with the same rules.
-                        DTDsubTreeCompare = ClassSubTrees.ConjunctiveDTDSubTreeEquality((SubTreeObject)subtreeD_obj, (SubTreeObject)subtreeDTD_obj);
+                        // Both sides are matched by identity (the row numbers), as in the XML
+                        // traceback: equal sub-trees elsewhere in the trees have other matrices.
+                        DTDsubTreeCompare = ClassSubTrees.ConjunctiveDTDSubTreeIdentity_Relaxed((SubTreeObject)subtreeD_obj, (SubTreeObject)subtreeDTD_obj);
                     }
                 }
 
@@ -453,7 +452,7 @@ namespace XMLSimilarity
                     {
                         foreach (object subtreeXML_obj in XMLOneLevelSubTreeArray)
                         {
-                            XMLsubTreeCompare = ClassSubTrees.SubTreeEquality((SubTreeObject)subtreeX_obj, (SubTreeObject)subtreeXML_obj);
+                            XMLsubTreeCompare = ClassSubTrees.SubTreeIdentity((SubTreeObject)subtreeX_obj, (SubTreeObject)subtreeXML_obj);
                         }
 
                     }

@@ -39,8 +39,16 @@ namespace XMLSimilarity.Tests
 			{
 				string folder = Files.Folder("lib.dtd", Library, "shop.dtd", Shop, "book.xml", Book);
 				Assert.Equal("    Sim(' lib', ' book') = 1           -- Distance value = 0", Compare(folder, "lib.dtd", "book.xml").Last());
+				// bed+ takes two beds, the second without its plant*, free; a garden with no bed is still charged for one.
+				string garden = Files.Folder("garden.dtd", "<!ELEMENT garden (bed+, shed?)><!ELEMENT bed (plant*, label)><!ATTLIST bed size CDATA #REQUIRED>"
+					+ "<!ELEMENT plant (#PCDATA)><!ELEMENT label (#PCDATA)><!ELEMENT shed EMPTY>", "none.xml", "<garden><shed/></garden>", "beds.xml",
+					"<garden><bed size=\"2\"><plant>rose</plant><label>A</label></bed><bed size=\"1\"><label>B</label></bed><shed/></garden>");
+				string[] items = Compare(garden, "garden.dtd", "beds.xml");
+				Assert.Equal("    Sim(' garden', ' beds') = 1           -- Distance value = 0", items.Last());
+				Assert.All(items.Where(l => l.Contains("Cost=")), l => Assert.EndsWith("Cost=0", l));
+				Assert.Equal("    Sim(' garden', ' none') = 0.25        -- Distance value = 3", Compare(garden, "garden.dtd", "none.xml").Last());
 				// The roots are relabelled, shop's item* is left out, the book is inserted whole.
-				string[] items = Compare(folder, "shop.dtd", "book.xml");
+				items = Compare(folder, "shop.dtd", "book.xml");
 				Assert.Equal("Source node/SubTree: shop 0  (ID = 0) - Destination node/SubTree: library 0 (ID =0)", items[3]);
 				Assert.Equal("    Sim(' shop', ' book') = 0.142857    -- Distance value = 6", items.Last());
 			});
@@ -53,7 +61,7 @@ namespace XMLSimilarity.Tests
 			{
 				string folder = Files.Folder("lib.dtd", Library, "pair.dtd", Pair, "book.xml", Book, "pairs.xml", "<r><a><x/><y/></a><b><w/></b></r>");
 				string[] items = Compare(folder, "lib.dtd", "book.xml");
-				Assert.Equal(new[] { "TreeDeletion -- Cost=0", "Source node/SubTree: owner 1 ?, (ID= 2)" }, items.Skip(2).Take(2));
+				Assert.Equal("TreeDeletion -- Cost=0", items[System.Array.IndexOf(items, "Source node/SubTree: owner 1 ?, (ID= 3)") - 1]);
 				// z is the last of b's sub-trees, not a's root, which has the same (no) cardinality.
 				items = Compare(folder, "pair.dtd", "pairs.xml");
 				Assert.Equal("Source node/SubTree: z 2  (ID = 7) - Destination node/SubTree: w 2 (ID =7)", items[3]);
