@@ -538,7 +538,7 @@ namespace XMLSimilarity
 					WordSimilarity dataSet1;
 					BindingContext bindingContext1;
 				
-					string connectionString="Provider=MSDAORA.1; User ID=xmlsimilarity ;Data Source=v8i;Password=PASSWORD_PLACEHOLDER";
+					string connectionString=System.Configuration.ConfigurationManager.ConnectionStrings["WordSimilarity"].ConnectionString;
 
 					// oledb connection
 					oleDbConnection1=new OleDbConnection(connectionString);

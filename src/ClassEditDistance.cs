@@ -55,7 +55,7 @@ namespace XMLSimilarity
 			// Matches either word order, so one table row covers both (x,y) and (y,x).
 			string sqlstr= "SELECT * FROM tbl_word_similarity_lin WHERE ( lower(Word1) LIKE ? AND Lower(Word2) LIKE ?) OR " +
 				"( lower(Word2) LIKE ? AND Lower(Word1) LIKE ?)";
-			OleDbConnection myconnection = new OleDbConnection("Provider=MSDAORA.1; User ID=xmlsimilarity ;Data Source=v8i;Password=<password>");
+			OleDbConnection myconnection = new OleDbConnection(System.Configuration.ConfigurationManager.ConnectionStrings["WordSimilarity"].ConnectionString);
 			OleDbCommand mycommand = new OleDbCommand(sqlstr, myconnection);
 			// OLE DB binds ? placeholders by position, so the four values must be added in this
 			// order; the names are not used.
@@ -194,7 +194,7 @@ namespace XMLSimilarity
 
 			string sqlstr= "SELECT * FROM tbl_word_similarity_lin WHERE ( lower(Word1) LIKE ? AND Lower(Word2) LIKE ?) OR " +
 				"( lower(Word2) LIKE ? AND Lower(Word1) LIKE ?)";
-			OleDbConnection myconnection = new OleDbConnection("Provider=MSDAORA.1; User ID=xmlsimilarity ;Data Source=v8i;Password=<password>");
+			OleDbConnection myconnection = new OleDbConnection(System.Configuration.ConfigurationManager.ConnectionStrings["WordSimilarity"].ConnectionString);
             OleDbCommand mycommand = new OleDbCommand(sqlstr, myconnection);
 			mycommand.Parameters.AddWithValue("@Word1", b2.ToLower());
 			mycommand.Parameters.AddWithValue("@Word2", b.ToLower());
@@ -310,7 +310,7 @@ namespace XMLSimilarity
 			}
 			string sqlstr= "SELECT * FROM tbl_word_similarity_lin WHERE ( lower(Word1) LIKE ? AND Lower(Word2) LIKE ?) OR " +
 				"( lower(Word2) LIKE ? AND Lower(Word1) LIKE ?)";
-			OleDbConnection myconnection = new OleDbConnection("Provider=MSDAORA.1; User ID=xmlsimilarity ;Data Source=v8i;Password=<password>");
+			OleDbConnection myconnection = new OleDbConnection(System.Configuration.ConfigurationManager.ConnectionStrings["WordSimilarity"].ConnectionString);
 			OleDbCommand mycommand = new OleDbCommand(sqlstr, myconnection);
 			mycommand.Parameters.AddWithValue("@Word1", a.ToLower());
 			mycommand.Parameters.AddWithValue("@Word2", b.ToLower());
@@ -394,7 +394,7 @@ namespace XMLSimilarity
 			{
 				string sqlstr= "SELECT * FROM tbl_word_similarity_lin WHERE ( lower(Word1) LIKE ? AND Lower(Word2) LIKE ?) OR " +
 					"( lower(Word2) LIKE ? AND Lower(Word1) LIKE ?)";
-				OleDbConnection myconnection = new OleDbConnection("Provider=MSDAORA.1; User ID=xmlsimilarity ;Data Source=v8i;Password=<password>");
+				OleDbConnection myconnection = new OleDbConnection(System.Configuration.ConfigurationManager.ConnectionStrings["WordSimilarity"].ConnectionString);
                 OleDbCommand mycommand = new OleDbCommand(sqlstr, myconnection);
 				mycommand.Parameters.AddWithValue("@Word1", a.ToLower());
 				mycommand.Parameters.AddWithValue("@Word2", b.ToLower());

@@ -125,7 +125,7 @@ namespace XMLSimilarity
 			string	ChkSQL = "SELECT * FROM tbl_word_similarity_wupalmer WHERE " +
 							"( lower(Word1) LIKE ? AND Lower(Word2) LIKE ?" +
 							") OR ( lower(Word2) LIKE ? AND Lower(Word1) LIKE ?)";
-			OleDbConnection	ChkCon = new OleDbConnection ("Provider=MSDAORA.1; User ID=xmlsimilarity ;Data Source=v8i;Password=<password>");
+			OleDbConnection	ChkCon = new OleDbConnection (System.Configuration.ConfigurationManager.ConnectionStrings["WordSimilarity"].ConnectionString);
 			OleDbCommand ChkCom = new OleDbCommand(ChkSQL, ChkCon);
 			// OLE DB binds parameters by position, not by name, so these four must stay in the
 			// same order as the four ? markers.
@@ -167,7 +167,7 @@ namespace XMLSimilarity
 			string	ChkSQL = "SELECT * FROM tbl_word_similarity_lin WHERE " +
 							"( lower(Word1) LIKE ? AND Lower(Word2) LIKE ?"
 							+ ") OR ( lower(Word2) LIKE ? AND Lower(Word1) LIKE ?)";
-			OleDbConnection	ChkCon = new OleDbConnection ("Provider=MSDAORA.1; User ID=xmlsimilarity ;Data Source=v8i;Password=<password>");
+			OleDbConnection	ChkCon = new OleDbConnection (System.Configuration.ConfigurationManager.ConnectionStrings["WordSimilarity"].ConnectionString);
 			OleDbCommand ChkCom = new OleDbCommand(ChkSQL, ChkCon);
 			ChkCom.Parameters.AddWithValue("@w1a", w1.ToLower());
 			ChkCom.Parameters.AddWithValue("@w2a", w2.ToLower());
@@ -661,7 +661,7 @@ namespace XMLSimilarity
 			string	ChkSQL = "SELECT * FROM tbl_word_similarity_ontosim WHERE " +
 						"( lower(Word1) LIKE ? AND Lower(Word2) LIKE ?" +
 						") OR ( lower(Word2) LIKE ? AND Lower(Word1) LIKE ?)";
-			OleDbConnection	ChkCon = new OleDbConnection ("Provider=MSDAORA.1; User ID=xmlsimilarity ;Data Source=v8i;Password=<password>");
+			OleDbConnection	ChkCon = new OleDbConnection (System.Configuration.ConfigurationManager.ConnectionStrings["WordSimilarity"].ConnectionString);
 			OleDbCommand ChkCom = new OleDbCommand(ChkSQL, ChkCon);
 			ChkCom.Parameters.AddWithValue("@w1a", w1.ToLower());
 			ChkCom.Parameters.AddWithValue("@w2a", w2.ToLower());
@@ -698,7 +698,7 @@ namespace XMLSimilarity
 			string	ChkSQL = "SELECT * FROM tbl_word_similarity_SynHypSim WHERE " +
 						"( lower(Word1) LIKE ? AND Lower(Word2) LIKE ?"
 						+ ") OR ( lower(Word2) LIKE ? AND Lower(Word1) LIKE ?)";
-			OleDbConnection	ChkCon = new OleDbConnection ("Provider=MSDAORA.1; User ID=xmlsimilarity ;Data Source=v8i;Password=<password>");
+			OleDbConnection	ChkCon = new OleDbConnection (System.Configuration.ConfigurationManager.ConnectionStrings["WordSimilarity"].ConnectionString);
 			OleDbCommand ChkCom = new OleDbCommand(ChkSQL, ChkCon);
 			ChkCom.Parameters.AddWithValue("@w1a", w1.ToLower());
 			ChkCom.Parameters.AddWithValue("@w2a", w2.ToLower());
