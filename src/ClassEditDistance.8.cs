@@ -616,7 +616,9 @@ namespace XMLSimilarity
                    
                     foreach (object subtreeDTD1 in DTDOneLevelSubTreeArray1)
                     {
-                        subtree1Compare = ClassSubTrees.CompactDTDSubTreeEquality((SubTreeObject)subtreeA, (SubTreeObject)subtreeDTD1);
+                        // Both sides are matched by identity (the node index, column 7): equal
+                        // sub-trees elsewhere in the grammars have other matrices.
+                        subtree1Compare = ClassSubTrees.CompactDTDSubTreeIdentity((SubTreeObject)subtreeA, (SubTreeObject)subtreeDTD1);
                     }
                 }
 
@@ -626,7 +628,7 @@ namespace XMLSimilarity
                     {
                         foreach (object subtreeDTD2 in DTDOneLevelSubTreeArray2)
                         {
-                            subtree2Compare = ClassSubTrees.CompactDTDSubTreeEquality((SubTreeObject)subtreeB, (SubTreeObject)subtreeDTD2);
+                            subtree2Compare = ClassSubTrees.CompactDTDSubTreeIdentity((SubTreeObject)subtreeB, (SubTreeObject)subtreeDTD2);
                         }
 
                     }

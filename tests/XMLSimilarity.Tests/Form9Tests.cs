@@ -42,6 +42,16 @@ namespace XMLSimilarity.Tests
 		}
 
 		[Fact]
+		public void TCYChargesARenamedSubTreeItsOwnUpdateWhenAnEqualPairComesFirst()
+		{
+			const string Pair = "<!ELEMENT r (a, b)><!ELEMENT a (x, y)><!ELEMENT b (x, y)><!ELEMENT x EMPTY><!ELEMENT y EMPTY>";
+			string[] items = Compare(Files.Folder("b.dtd", Pair, "c.dtd", Pair.Replace("b", "c")), "b.dtd", "c.dtd", "TCY - DTD Comparison");
+			// The a sub-trees match; b is renamed c, the whole distance, though its x and y equal a's.
+			Assert.Contains("    Sim(' b', ' c') = 0.533333    -- Distance value = 0.875", items);
+			Assert.Equal("Update -- Cost=0.875  ---  MappingScore= 0.125", items[System.Array.IndexOf(items, "Source node/SubTree (ID = 6): (b 1  Composite <And> 0) -- r,") - 1]);
+		}
+
+		[Fact]
 		public void RelaxationLabellingMapsTheUnchangedElementsOfARenamedCopyToThemselves()
 		{
 			string[] items = Compare(Files.Folder("lib.dtd", Library, "ren.dtd", Library.Replace("author", "writer")), "lib.dtd", "ren.dtd", "Relaxation Labelling");
