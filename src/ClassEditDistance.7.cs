@@ -49,7 +49,7 @@ namespace XMLSimilarity
 			double[,] Dist=new double[LSubTree1.Count,LSubTree2.Count] ;
 
 			//**  matrix filling
-			Dist[0,0]=CostUpdate(((SubTreeObject)LSubTree1[0]).SubTree[0][0].ToString(),((SubTreeObject)LSubTree1[0]).SubTree[0][1].ToString(),((SubTreeObject)LSubTree2[0]).SubTree[0][0].ToString(),((SubTreeObject)LSubTree1[0]).SubTree[0][1].ToString(),CostModel);
+			Dist[0,0]=CostUpdate(((SubTreeObject)LSubTree1[0]).SubTree[0][0].ToString(),((SubTreeObject)LSubTree1[0]).SubTree[0][1].ToString(),((SubTreeObject)LSubTree2[0]).SubTree[0][0].ToString(),((SubTreeObject)LSubTree2[0]).SubTree[0][1].ToString(),CostModel);
 			Console.Write("Upd "+((SubTreeObject)LSubTree1[0]).SubTree[0][0].ToString()+ " , "+((SubTreeObject)LSubTree2[0]).SubTree[0][0].ToString());
 			Console.WriteLine("  Dist[0,0] "+Dist[0,0] );
 			int i,j;
@@ -143,7 +143,7 @@ namespace XMLSimilarity
 			double[,] Dist=new double[LSubTree1.Count,LSubTree2.Count] ;
 
 			//**  matrix filling
-			Dist[0,0]=CostUpdate(((SubTreeObject)LSubTree1[0]).SubTree[0][0].ToString(),((SubTreeObject)LSubTree1[0]).SubTree[0][1].ToString(),((SubTreeObject)LSubTree2[0]).SubTree[0][0].ToString(),((SubTreeObject)LSubTree1[0]).SubTree[0][1].ToString(),CostModel);
+			Dist[0,0]=CostUpdate(((SubTreeObject)LSubTree1[0]).SubTree[0][0].ToString(),((SubTreeObject)LSubTree1[0]).SubTree[0][1].ToString(),((SubTreeObject)LSubTree2[0]).SubTree[0][0].ToString(),((SubTreeObject)LSubTree2[0]).SubTree[0][1].ToString(),CostModel);
 			int i,j;
 			if (n1>0)
 			{
