@@ -35,7 +35,8 @@ namespace XMLSimilarity
 					}
 					SubTreeDeletionCostsPer1[i]=((SubTreeObject)SubTrees1[i]).cost;
 					// Containment in the whole other document sets the cost to 1.0. It is recorded
-					// as a pair with index -1, which the later filter never keeps as a partner.
+					// as a pair with index -1, which the later filter keeps only when no subtree
+					// partner is found.
 					if(ContainedInRelation(((SubTreeObject)SubTrees1[i]).SubTree, doc2))
 					{
 						((SubTreeObject)SubTrees1[i]).cost=1.0;
@@ -150,12 +151,17 @@ namespace XMLSimilarity
 								a.Add(j);
 							}
 						}
-						// If no pair matches the final cost, the list is left holding its double[]
-						// pairs unchanged.
+						// If only the whole-document pair is there, the list becomes the single int
+						// -1, as in TOC.
 						if (a.Count>0)
 						{
 							((SubTreeObject)SubTrees1[i]).MostSimilarSubtreeIndexes.RemoveRange(0,count);
 							((SubTreeObject)SubTrees1[i]).MostSimilarSubtreeIndexes.AddRange(a);
+						}
+						else
+						{
+							((SubTreeObject)SubTrees1[i]).MostSimilarSubtreeIndexes.Clear();
+							((SubTreeObject)SubTrees1[i]).MostSimilarSubtreeIndexes.Add(-1);
 						}
 					}
 					((SubTreeObject)SubTrees1[i]).SelfIndex=i;
@@ -179,6 +185,11 @@ namespace XMLSimilarity
 						{
 							((SubTreeObject)SubTrees2[i]).MostSimilarSubtreeIndexes.RemoveRange(0,count);
 							((SubTreeObject)SubTrees2[i]).MostSimilarSubtreeIndexes.AddRange(a);
+						}
+						else
+						{
+							((SubTreeObject)SubTrees2[i]).MostSimilarSubtreeIndexes.Clear();
+							((SubTreeObject)SubTrees2[i]).MostSimilarSubtreeIndexes.Add(-1);
 						}
 					}
 					((SubTreeObject)SubTrees2[i]).SelfIndex=i;

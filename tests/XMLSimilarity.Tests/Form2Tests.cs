@@ -38,6 +38,21 @@ namespace XMLSimilarity.Tests
 		}
 
 		[Fact]
+		public void NiermanJagadishNamesTheWholeFirstDocumentAsTheOneHoldingAnInsertedSubTree()
+		{
+			Ui.Run(() =>
+			{
+				string folder = Files.Folder("d1.xml", "<d><b/></d>", "d2.xml", "<c><d><b/></d><a/></c>");
+				Form2 form = Open(Path.Combine(folder, "d1.xml"), Path.Combine(folder, "d2.xml"));
+				Ui.Find<ComboBox>(form, "comboBox6").SelectedItem = "Nierman & Jagadish";
+				Ui.Find<Button>(form, "button4").PerformClick();
+				// d(b) is found in no sub-tree of d1, only in d1 as a whole (ID -1).
+				string[] items = Ui.Find<ListBox>(form, "listBox1").Items.Cast<string>().ToArray();
+				Assert.Equal("Destination node/SubTree (s): d 0, b 1, (ID= -1)", items[System.Array.IndexOf(items, "Source node/SubTree: d 1, b 2,  (ID= 1)") + 1]);
+			});
+		}
+
+		[Fact]
 		public void AMissingDocumentIsReportedNotThrown()
 		{
 			Ui.Run(() =>
