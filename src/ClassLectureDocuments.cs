@@ -208,11 +208,11 @@ namespace XMLSimilarity
 		{
 			// Like ReadingDocument, but text values become elements too, and each row is name,
 			// depth, parent path and position. The root's path is "" and the others end in "/".
-			// For a(0), b(1), c(2), d(1) the paths are "", "/a/", "/a/b/", "/a/". Comments and <?
-			// ?> are not removed here.
+			// For a(0), b(1), c(2), d(1) the paths are "", "/a/", "/a/b/", "/a/".
 			string txtSep0;
 			Console.WriteLine("here???");
 			txtSep0 = ReadingXMLFile(FileName, chemin);
+			txtSep0 = CommentsElimination(txtSep0);
 			
 			txtSep0 = DetectionAttributs(txtSep0);
 			// Runs after attribute detection, so attribute values, which are now written as text
@@ -387,13 +387,14 @@ namespace XMLSimilarity
 		}//end = function
 
 		/// <summary>
-		/// Query variant with no comment removal and no attribute or value rewriting. Paths have no
-		/// trailing slash: "", "/a", "/a/b", "/a" for the same a, b, c, d.
+		/// Query variant with no attribute or value rewriting. Paths have no trailing slash: "",
+		/// "/a", "/a/b", "/a" for the same a, b, c, d.
 		/// </summary>
 		public static string[][] ReadingQuery_PathIdentification (string FileName, string chemin)
 		{
 			string txtSep0;
 			txtSep0 = ReadingXMLFile(FileName, chemin);
+			txtSep0 = CommentsElimination(txtSep0);
 			if(txtSep0 == "")
 			{
 				txtSep0 = "<>";
@@ -450,14 +451,17 @@ namespace XMLSimilarity
 						throw new ClassException(0);
 					}
 
-					if((Hash[indexH-1,0] == Hash[indexH,0]) && (Hash[indexH-1,1] == "O"))
+					// A label such as ":lt 5" is closed whole. A tag closed by its first word alone, as
+					// <a x="1"> by </a> or an expanded <a />, is named by that word.
+					if(((Hash[indexH-1,0] + " ").StartsWith(Hash[indexH,0] + " ")) && (Hash[indexH-1,1] == "O"))
 					{
 						Console.WriteLine("y["+(index-1)+"].depth ("+txtSep[index-1][0]+") ="+indexH+"-"+"1");
 
 						for (int j = index-1;j >= 0;j--)
 						{
-							if ((txtSep[j][0] == Hash[indexH,0]) && (txtSep[j][1] == null))
+							if ((txtSep[j][0] == Hash[indexH-1,0]) && (txtSep[j][1] == null))
 							{
+								txtSep[j][0] = Hash[indexH,0];
 								txtSep[j][1] = System.Convert.ToString(indexH-1);
 								break;
 							}
@@ -598,6 +602,8 @@ namespace XMLSimilarity
 			bool endB=false;
 			bool startOfAttrs = false;
 			bool startValue = false;
+			// The quote, " or ', that opened the value being read.
+			char quote = '"';
 			string [,] Attrs = new string[doc.Length,2];
 			int indexAttrs = 0;
 			int nbAttrs = 0;
@@ -618,16 +624,16 @@ namespace XMLSimilarity
 				{
 					if (startOfAttrs && !startValue)
 					{
-						if (!item.Equals('=') && !item.Equals('"'))
+						if (!item.Equals('=') && !item.Equals('"') && !item.Equals('\''))
 						{
 							Attrs[indexAttrs,0] = Attrs[indexAttrs,0] + item;
 						}
 					}
-					else if (startOfAttrs && startValue && !item.Equals('"'))
+					else if (startOfAttrs && startValue && !item.Equals(quote))
 					{
 						Attrs[indexAttrs, 1] = Attrs[indexAttrs, 1] + item;
 					}
-					else if (startOfAttrs && startValue && item.Equals('"'))
+					else if (startOfAttrs && startValue && item.Equals(quote))
 					{
 						startOfAttrs = false;
 						startValue = false;
@@ -662,7 +668,9 @@ namespace XMLSimilarity
 						Attrs[j,1] = "";
 					}
 					indexAttrs = 0;
-
+					// The attribute part ends with the tag, also after a trailing space as in an
+					// expanded <a />.
+					startOfAttrs = false;
 					startB = false;
 				}
 
@@ -693,9 +701,10 @@ namespace XMLSimilarity
 					startOfAttrs = true;
 				}
 	
-				if ((startB == true) && (startOfAttrs == true) && (!startValue) && (item.Equals('"')))
+				if ((startB == true) && (startOfAttrs == true) && (!startValue) && (item.Equals('"') || item.Equals('\'')))
 				{
 					startValue = true;
+					quote = item;
 				}
 				
 				
@@ -819,7 +828,7 @@ namespace XMLSimilarity
 				StreamReader objReader = new StreamReader(txtFile);
 				while ((Texte=objReader.ReadLine())!=null)
 				{
-					Regex rX = new Regex(@"\<[^\<\>\/]*\/\>");
+					Regex rX = new Regex(@"\<[^\<\>]*\/\>");
 					MatchCollection titer = rX.Matches(Texte);
 					for(int i=0;i<titer.Count;i++)
 					{
@@ -844,7 +853,7 @@ namespace XMLSimilarity
 				StreamReader objReader = new StreamReader(xmlFile);
 				while ((Texte=objReader.ReadLine())!=null)
 				{
-					Regex rX = new Regex(@"\<[^\<\>\/]*\/\>");
+					Regex rX = new Regex(@"\<[^\<\>]*\/\>");
 					MatchCollection titer = rX.Matches(Texte);
 					for(int i=0;i<titer.Count;i++)
 					{
@@ -890,13 +899,15 @@ namespace XMLSimilarity
 				{
 					temp[index] = temp[index]+item;
 				}
-				else
+				// A comma after an empty slot, as in "x,,y", starts no new label.
+				else if (temp[index] != null)
 				{
 					index++;
 				}
 			}//end = foreach
 			
-			Label = new string[index+1];
+			// A last slot left empty by a final comma holds no label.
+			Label = new string[temp[index] == null ? index : index+1];
 			for (index = 0;index<Label.Length; index++)
 			{
 				Label[index] = temp[index].Trim();
@@ -1057,6 +1068,8 @@ namespace XMLSimilarity
 			bool endB=false;
 			bool startOfAttrs = false;
 			bool startValue = false;
+			// The quote, " or ', that opened the value being read.
+			char quote = '"';
 			string [,] Attrs = new string[doc.Length,2];
 			int indexAttrs = 0;
 			int nbAttrs = 0;
@@ -1075,16 +1088,16 @@ namespace XMLSimilarity
 				{
 					if (startOfAttrs && !startValue)
 					{
-						if (!item.Equals('=') && !item.Equals('"'))
+						if (!item.Equals('=') && !item.Equals('"') && !item.Equals('\''))
 						{
 							Attrs[indexAttrs,0] = Attrs[indexAttrs,0] + item;
 						}
 					}
-					else if (startOfAttrs && startValue && !item.Equals('"'))
+					else if (startOfAttrs && startValue && !item.Equals(quote))
 					{
 						Attrs[indexAttrs, 1] = Attrs[indexAttrs, 1] + item;
 					}
-					else if (startOfAttrs && startValue && item.Equals('"'))
+					else if (startOfAttrs && startValue && item.Equals(quote))
 					{
 						startOfAttrs = false;
 						startValue = false;
@@ -1117,6 +1130,9 @@ namespace XMLSimilarity
 						Attrs[j,1] = "";
 					}
 					indexAttrs = 0;
+					// The attribute part ends with the tag, also after a trailing space as in an
+					// expanded <a />.
+					startOfAttrs = false;
 					startB = false;
 				}
 				if ((startB == true) && (!item.Equals('>')) && (endB == true) && (!item.Equals('/')))
@@ -1145,9 +1161,10 @@ namespace XMLSimilarity
 					startOfAttrs = true;
 				}
 	
-				if ((startB == true) && (startOfAttrs == true) && (!startValue) && (item.Equals('"')))
+				if ((startB == true) && (startOfAttrs == true) && (!startValue) && (item.Equals('"') || item.Equals('\'')))
 				{
 					startValue = true;
+					quote = item;
 				}
 			}//end = for
 			Console.WriteLine("nbAttributs "+nbAttrs);

@@ -1,3 +1,4 @@
+using System.Linq;
 using Xunit;
 
 namespace XMLSimilarity.Tests
@@ -24,6 +25,19 @@ namespace XMLSimilarity.Tests
 			Assert.Equal(new[] { "d", "3", "/x/b/y/" }, new[] { doc[5][0], doc[5][1], doc[5][2] });
 			string[][] query = ClassLectureDocuments.ReadingQuery_PathIdentification("p", folder);
 			Assert.Equal(new[] { "d", "/x/b/y" }, new[] { query[5][0], query[5][2] });
+		}
+
+		[Theory]
+		// A trailing space in a tag, as in an expanded <jar />.
+		[InlineData("<shelf colour=\"red\" ><jar size=\"big\"/><jar /></shelf>")]
+		// Single-quoted values.
+		[InlineData("<shelf colour='red'><jar size='big'/><jar/></shelf>")]
+		// A '/' in a value, also in a self-closing tag.
+		[InlineData("<shelf colour=\"http://x/red\"><jar size=\"a/b\"/><jar/></shelf>")]
+		public void AttributesBecomeChildElementsWhateverTheirTagForm(string shelf)
+		{
+			string folder = Files.Folder("s.xml", shelf);
+			Assert.Equal(new[] { "shelf0", "colour1", "jar1", "size2", "jar1" }, ClassLectureDocuments.ReadingDocument("s", folder).Select(r => r[0] + r[1]));
 		}
 	}
 }

@@ -1,3 +1,4 @@
+using System.Linq;
 using Xunit;
 
 namespace XMLSimilarity.Tests
@@ -34,6 +35,22 @@ namespace XMLSimilarity.Tests
 			double near = ClassGMLQueryProcessing.GMLDataQueryNodeSimilarity(query, new[] { "110", "1", "/a/", "1", "Number" });
 			double far = ClassGMLQueryProcessing.GMLDataQueryNodeSimilarity(query, new[] { "300", "1", "/a/", "1", "Number" });
 			Assert.True(0 < far && far < near && near < 1);
+		}
+
+		const string City = "<complexType name=\"CityType\">\n<element name=\"name\" type=\"string\"/>\n<element name=\"population\" type=\"number\"/>\n</complexType>\n";
+
+		[Fact]
+		public void DeclarationsCommentsAndAttributesLeaveTheTreesAsTheyAre()
+		{
+			string prolog = "<?xml version=\"1.0\"?>\n<!-- Paris -->\n";
+			string folder = Files.Folder("City.xsd", "<schema>\n<element name=\"city\" type=\"CityType\"/>\n" + City + "</schema>",
+				"Big.xml", prolog + "<city>\n<name>Paris</name>\n<population>2000000</population>\n</city>",
+				// A tag closed by its name alone: after an attribute, a trailing space or a space before "/>".
+				"Query.xml", prolog + "<city& id=\"q\">\n<name >\n<|Paris />\n</name>\n<population>\n<:ht 1000000></:ht 1000000>\n</population>\n</city&>");
+			Assert.Equal(new[] { "city GeoEntity", "name GeoEntity", "Paris String", "population GeoEntity", "2000000 Number" },
+				ClassReadingGML.GeneratingGMLTree("Big", folder, "City", folder).Select(r => r[0] + " " + r[4]));
+			Assert.Equal(new[] { "city,0,,0,GeoEntity,Distinguished", "name,1,/city&,1,GeoEntity,", "Paris,2,/city&/name,2,P_String,", "population,1,/city&,3,GeoEntity,",
+				"ht 1000000,2,/city&/population,4,P_Number," }, ClassReadingGML.GeneratingGMLQueryTree("Query", folder).Select(r => string.Join(",", r)));
 		}
 	}
 }

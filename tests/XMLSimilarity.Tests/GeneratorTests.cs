@@ -73,10 +73,13 @@ namespace XMLSimilarity.Tests
 			Assert.True(File.Exists(Path.Combine(folder, "Lib_1.xml")));
 		}
 
-		[Fact]
-		public void Form8WritesGrammarsOfTheVocabularyWithinDepthAndFanOut()
+		[Theory]
+		[InlineData("a, b, c, d, e, f,\ng, h, i, j, k, l")]
+		// Empty slots give no label.
+		[InlineData("a, b, c, d, e, f,,\ng, h, i, j, k, l,")]
+		public void Form8WritesGrammarsOfTheVocabularyWithinDepthAndFanOut(string words)
 		{
-			string folder = Files.Folder("words.txt", "a, b, c, d, e, f,\ng, h, i, j, k, l");
+			string folder = Files.Folder("words.txt", words);
 			Ui.Run(() => Run<Form8>("DTD Definitions Generator", "Generator", "textBox1", Path.Combine(folder, "words.txt"), "textBox2", folder,
 				"textBox3", "Gen", "textBox4", "3", "textBox6", "2", "textBox7", "3"));
 			for (int k = 1; k <= 3; k++)
@@ -109,11 +112,14 @@ namespace XMLSimilarity.Tests
 			Assert.Equal(new[] { "a0", "b1", "x2", "Dummy2", "Dummy1" }, ClassLectureDocuments.ReadingDocument("Mod_1", folder).Select(r => r[0] + r[1]));
 		}
 
-		[Fact]
-		public void FormDocModifWritesAttributesBackAsAttributes()
+		[Theory]
+		[InlineData("<shelf colour=\"red\"><jar/><jar/></shelf>")]
+		// A single-quoted value and a trailing space, as in an expanded <jar />.
+		[InlineData("<shelf colour='red' ><jar /><jar/></shelf>")]
+		public void FormDocModifWritesAttributesBackAsAttributes(string shelf)
 		{
 			// 4 nodes (the attribute colour is one): 10 % deletes Ceiling(0.4) = 1, the last jar.
-			string folder = Files.Folder("shelf.xml", "<shelf colour=\"red\"><jar/><jar/></shelf>");
+			string folder = Files.Folder("shelf.xml", shelf);
 			Ui.Run(() => Run<FormDocModif>("XML Documents Generator", "Document Modification", "textBox1", Path.Combine(folder, "shelf.xml"),
 				"textBox2", folder, "textBox3", "Mod", "comboBox1", "Deletion Classic", "textBox4", "10"));
 			Assert.Equal(new[] { "shelf0", "@colour1", "jar1" }, ClassLectureDocuments.ReadingDocumentWithAttributeIdentification("Mod_1", folder).Select(r => r[0] + r[1]));
