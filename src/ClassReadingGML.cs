@@ -34,15 +34,14 @@ namespace XMLSimilarity
             ArrayList alGMLInformations = new ArrayList();
 
             ArrayList alTemp = new ArrayList();
-            // The single empty prefix gives elements declared before any complexType a path rooted
+            // The single empty prefix gives elements declared outside any complexType a path rooted
             // at nothing, e.g. "/RoadType(road)".
             alTemp.Add("");
             //Detecting Errors
             //'error-1' : mismatch of '<' and '>' characters
-            Regex rNonClosing = new Regex(@"\<[^\<\>]*[\<\>]+[^\<\>]*\>");
-            // Two tags written back to back, as in "<a><b>", also match this pattern, because "><"
-            // fills its middle part. The schema must therefore have at least one other character,
-            // such as a line break, between consecutive tags.
+            Regex rNonClosing = new Regex(@"\<[^\<\>]*(\<+|\>+)[^\<\>]*\>");
+            // The middle part is a run of one bracket, as in "<a <b>" or "<a>>", so two tags
+            // written back to back, as in "<a><b>", do not match.
             Match mNonClosing = rNonClosing.Match(DocContent);
 
             //'error-2' : detects a problem in a declaration attribute, such as wrongly quoting some value (not having a " before white space before =)
@@ -100,6 +99,13 @@ namespace XMLSimilarity
             MatchCollection mc = Rbalises.Matches(DocContent);
 
             string TypeName = "";
+            // The tags are read again after a reading that adds entries, so that a complexType
+            // also reaches elements of its type declared after it; an entry is added once. Before
+            // holds the count when the reading began. TypeDepth counts the open complexTypes.
+            int Before = 0;
+            bool Last = false;
+            int TypeDepth = 0;
+            ArrayList alPaths = new ArrayList();
 
             // A 2D array to contain elements
             for (int i = 0; i < mc.Count; i++)
@@ -137,10 +143,10 @@ namespace XMLSimilarity
                 Regex rTypeName = new Regex(@"((complexType)|(ComplexType))\s*((name)|(Name))\s*\=\s*""\s*[a-zA-Z0-9-_+\s]+\s*""\s*");
                 string StrTypeName = rTypeName.Match(mc[i].Value).Value;
 
-                // A complexType tag replaces the prefix list with the path of every earlier entry
+                // A complexType tag replaces the prefix list with the path of every entry so far
                 // whose last segment has this type. Its child elements are then recorded once
-                // under each of those parents. If no earlier entry uses the type, the list stays
-                // empty and the next named element throws.
+                // under each of those parents. If no entry uses the type, the list stays empty
+                // and, in the last reading, the next named element throws.
                 if (StrTypeName != "") //To rstore a type and the processing of names 
                 {
                     alTemp.Clear();
@@ -169,7 +175,9 @@ namespace XMLSimilarity
                             {
 
 
-                                if (TypeDetection.Remove(0, 1) == StrTypeVal2)
+                                // An entry below another of this type, as in a recursive type, is
+                                // no parent: its children would be read again in every reading.
+                                if (TypeDetection.Remove(0, 1) == StrTypeVal2 && StrGMLInformation[1].IndexOf("/" + StrTypeVal2 + "(") == StrGMLInformation[1].LastIndexOf("/"))
                                 {
                                     TypeName = StrGMLInformation[1];
                                     alTemp.Add(TypeName);
@@ -182,7 +190,7 @@ namespace XMLSimilarity
                 // The process with the element values
                 if (StrElemVal != "" && StrTypeName == "")
                 {
-                    if (alTemp.Count == 0)
+                    if (alTemp.Count == 0 && Last)
                     {
                         Message = "Element '" + StrElemVal + "' is declared within an unused type";
                         throw new ClassDetailedException(2, Message);
@@ -197,8 +205,36 @@ namespace XMLSimilarity
                         // "/(width)".
                         SchemaSpecifications[1] = alTemp[j] + "/" + StrETypeVal + "(" + StrElemVal + ")";
 
-                        alGMLInformations.Add(SchemaSpecifications);
+                        if (!alPaths.Contains(SchemaSpecifications[1]))
+                        {
+                            alPaths.Add(SchemaSpecifications[1]);
+                            alGMLInformations.Add(SchemaSpecifications);
+                        }
                     }
+                }
+
+                // Unnamed complexTypes may open inside a named one: the end of the outermost
+                // returns to the global declarations.
+                Match mTypeTag = Regex.Match(mc[i].Value, @"^\<\s*(\/?)\s*([a-zA-Z0-9-_]+\:)?((complexType)|(ComplexType))[\s\>\/]");
+                if (mTypeTag.Success)
+                {
+                    TypeDepth = TypeDepth + (mTypeTag.Groups[1].Value == "/" ? -1 : 1) - (mc[i].Value.EndsWith("/>") ? 1 : 0);
+                    if (TypeDepth == 0)
+                    {
+                        alTemp.Clear();
+                        alTemp.Add("");
+                    }
+                }
+
+                // The last reading follows the first that adds no entry.
+                if (i == mc.Count - 1 && !Last)
+                {
+                    Last = alGMLInformations.Count == Before;
+                    Before = alGMLInformations.Count;
+                    TypeDepth = 0;
+                    alTemp.Clear();
+                    alTemp.Add("");
+                    i = -1;
                 }
             }
 

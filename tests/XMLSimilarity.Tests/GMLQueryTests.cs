@@ -39,6 +39,19 @@ namespace XMLSimilarity.Tests
 
 		const string City = "<complexType name=\"CityType\">\n<element name=\"name\" type=\"string\"/>\n<element name=\"population\" type=\"number\"/>\n</complexType>\n";
 
+		[Theory]
+		// The complexType before the element of its type.
+		[InlineData("<schema>\n" + City + "<element name=\"city\" type=\"CityType\"/>\n</schema>")]
+		// The element after another complexType.
+		[InlineData("<schema>\n<element name=\"country\" type=\"CountryType\"/>\n<complexType name=\"CountryType\">\n<element name=\"capital\" type=\"string\"/>\n"
+			+ "</complexType>\n<element name=\"city\" type=\"CityType\"/>\n" + City + "</schema>")]
+		public void SchemaDeclarationsTypeTheDataInEitherOrder(string schema)
+		{
+			string folder = Files.Folder("City.xsd", schema, "Big.xml", "<city>\n<name>Paris</name>\n<population>2000000</population>\n</city>");
+			Assert.Equal(new[] { "city GeoEntity", "name GeoEntity", "Paris String", "population GeoEntity", "2000000 Number" },
+				ClassReadingGML.GeneratingGMLTree("Big", folder, "City", folder).Select(r => r[0] + " " + r[4]));
+		}
+
 		[Fact]
 		public void DeclarationsCommentsAndAttributesLeaveTheTreesAsTheyAre()
 		{
