@@ -315,9 +315,10 @@ namespace XMLSimilarity
 
 		/// <summary>
 		/// Returns the last component the two comma-separated vectors share. The longest common
-		/// prefix is cut back to its last comma when the strings differ, or taken whole when the
-		/// shorter one is a prefix of the longer. The regex then drops everything up to the last
-		/// comma. Example: "a,b,c" and "a,b,d" give prefix "a,b", then "b".
+		/// prefix is cut back to its last comma when the strings differ, or when the shorter one
+		/// ends inside a component of the longer ("And1,Or2" against "And1,Or23"); it is taken
+		/// whole when the shorter one is a prefix of the longer up to a comma. The regex then drops
+		/// everything up to the last comma. Example: "a,b,c" and "a,b,d" give prefix "a,b", then "b".
 		/// </summary>
 		private static string MSCAC(string ACVector1, string ACVector2)
 		{
@@ -338,6 +339,8 @@ namespace XMLSimilarity
 				if (iFound)
 				{
 					MaxCommonAC = ACVector1;
+					if (ACVector1.Length < ACVector2.Length && ACVector2[ACVector1.Length] != ',' && ACVector1.IndexOf(",") != -1)
+						MaxCommonAC = ACVector1.Substring(0,ACVector1.LastIndexOf(","));
 				}
 			}
 			else
@@ -354,6 +357,8 @@ namespace XMLSimilarity
 				if (iFound)
 				{
 					MaxCommonAC = ACVector2;
+					if (ACVector1[ACVector2.Length] != ',' && ACVector2.IndexOf(",") != -1)
+						MaxCommonAC = ACVector2.Substring(0,ACVector2.LastIndexOf(","));
 				}
 			}
 			Regex p = new Regex(@"[a-zA-Z0-9\+\?\*,]*,");

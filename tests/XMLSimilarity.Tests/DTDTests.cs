@@ -87,5 +87,16 @@ namespace XMLSimilarity.Tests
 			Assert.Equal(1, coma(lib, lib), 6);
 			Assert.True(coma(lib, chg) < 0.99);
 		}
+
+		[Fact]
+		public void SiblingsInChoicesOfOneSequenceAllCountTheirDisplacement()
+		{
+			// (a0|b0), ..., (a18|b18): groups Or2 to Or20 in And1. Sorting moves b0 from second to twentieth place, past
+			// a1 to a18; a18's group Or20 was read as sharing Or2 with b0's, so its pass did not count.
+			string grammar = "<!ELEMENT r (" + string.Join(",", Enumerable.Range(0, 19).Select(i => "(a" + i + "|b" + i + ")")) + ")>"
+				+ string.Concat(Enumerable.Range(0, 19).Select(i => "<!ELEMENT a" + i + " (#PCDATA)><!ELEMENT b" + i + " (#PCDATA)>"));
+			string[][] rows = ClassDTD.ReadingDTDDocument_ForDTDComparison("g", Files.Folder("g.dtd", grammar));
+			Assert.Equal(18.0 / 37, Convert.ToDouble(rows.Single(r => r[0] == "b0")[5]), 6);
+		}
 	}
 }
