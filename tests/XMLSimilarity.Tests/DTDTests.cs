@@ -86,6 +86,11 @@ namespace XMLSimilarity.Tests
 			chg = ClassAlgorithmCOMA.ReadingDTDDocument_ForDTDComparison_COMA("chg", folder);
 			Assert.Equal(1, coma(lib, lib), 6);
 			Assert.True(coma(lib, chg) < 0.99);
+
+			// IDREFS (a set) scores the same against the single-valued ENTITY and NMTOKEN; the data type table left IDREFS-ENTITY at 0.
+			Func<string, string[][]> attribute = type => ClassAlgorithmCOMA.ReadingDTDDocument_ForDTDComparison_COMA(type,
+				Files.Folder(type + ".dtd", "<!ELEMENT a (b)>\n<!ELEMENT b EMPTY>\n<!ATTLIST b r " + type + " #REQUIRED>"));
+			Assert.Equal(coma(attribute("IDREFS"), attribute("NMTOKEN")), coma(attribute("IDREFS"), attribute("ENTITY")), 6);
 		}
 
 		[Fact]
