@@ -334,9 +334,9 @@ namespace XMLSimilarity
                         }
                         else if (Convert.ToInt32(DTDTree[k][1]) == Convert.ToInt32(DTDTree[j][1]) + 1)
                         {
-                            if (DTDTree[j][7].IndexOf(DTDTree[k][0] + ",") != -1)
+                            if (("," + DTDTree[j][7]).IndexOf("," + DTDTree[k][0] + ",") != -1)
                             {
-                                DTDTree[j][7] = DTDTree[j][7].Insert(DTDTree[j][7].IndexOf(DTDTree[k][0] + ",") + DTDTree[k][0].Length, DTDTree[k][2]);
+                                DTDTree[j][7] = DTDTree[j][7].Insert(("," + DTDTree[j][7]).IndexOf("," + DTDTree[k][0] + ",") + DTDTree[k][0].Length, DTDTree[k][2]);
                                 Console.WriteLine(" jjjjj  " + DTDTree[k][0] + DTDTree[k][2]);
                             }
                         }
@@ -351,7 +351,7 @@ namespace XMLSimilarity
                 // parameter, e.g. "root,book," becomes "root,book*," when book has "*". Only
                 // shallower rows still marked IsParent are used, so a closed subtree whose name
                 // also occurs in the path adds nothing. The parameter goes after the first
-                // occurrence of the name.
+                // entry that is the whole name, so "ebook," is not taken for "book,".
                 if (DTDTree[j][6] != "")
                 {
                     Console.WriteLine("Element " + DTDTree[j][0] + " path " + DTDTree[j][6]);
@@ -359,13 +359,13 @@ namespace XMLSimilarity
                     {
                         if (Convert.ToInt32(DTDTree[k][1]) < Convert.ToInt32(DTDTree[j][1]))
                         {
-                            if (DTDTree[j][6].IndexOf(DTDTree[k][0] + ",") != -1)//path uses only element labels
+                            if (("," + DTDTree[j][6]).IndexOf("," + DTDTree[k][0] + ",") != -1)//path uses only element labels
                             {
                                 if (IsParent[k])
                                 {
                                      if (DTDTree[k][2] != "")
                                      {
-                                         DTDTree[j][6] = DTDTree[j][6].Insert(DTDTree[j][6].IndexOf(DTDTree[k][0] + ",") + DTDTree[k][0].Length, DTDTree[k][2]);
+                                         DTDTree[j][6] = DTDTree[j][6].Insert(("," + DTDTree[j][6]).IndexOf("," + DTDTree[k][0] + ",") + DTDTree[k][0].Length, DTDTree[k][2]);
                                          Console.WriteLine("New path " + DTDTree[j][6]);
                                      }
                                 }

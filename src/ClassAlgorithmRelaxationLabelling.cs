@@ -542,7 +542,7 @@ namespace XMLSimilarity
                         object oo = o;
                         if (((SubTreeObject)oo).SubTree[0][3] == "#PCDATA" || ((SubTreeObject)oo).SubTree[0][3] == "ANY" || ((SubTreeObject)oo).SubTree[0][3] == "EMPTY" || ((SubTreeObject)oo).SubTree[0][3] == "Composite")
                         {
-                            ((SubTreeObject)oo).SubTree[0][9] = brothers.Remove(brothers.IndexOf(((SubTreeObject)oo).SubTree[0][0] + ","), ((SubTreeObject)oo).SubTree[0][0].Length + 1);
+                            ((SubTreeObject)oo).SubTree[0][9] = brothers.Remove(("," + brothers).IndexOf("," + ((SubTreeObject)oo).SubTree[0][0] + ","), ((SubTreeObject)oo).SubTree[0][0].Length + 1);
                             Console.WriteLine(((SubTreeObject)oo).SubTree[0][0] + "     ----  brothers ----  " + ((SubTreeObject)oo).SubTree[0][9]);
                         }
                     }
@@ -816,9 +816,9 @@ namespace XMLSimilarity
 
         private static bool Edge(string[] Element1, string[] Element2)
 		{
-			// An edge exists when Element2's name followed by a comma appears in Element1's
-			// children (8) or attributes (7) list.
-			if (Element1[8].IndexOf(Element2[0]+",")!=-1 || Element1[7].IndexOf(Element2[0]+",")!=-1)
+			// An edge exists when Element2's name is a whole entry of Element1's children (8) or
+			// attributes (7) list.
+			if ((","+Element1[8]).IndexOf(","+Element2[0]+",")!=-1 || (","+Element1[7]).IndexOf(","+Element2[0]+",")!=-1)
 				return true;
 			
 				return false;
@@ -829,9 +829,9 @@ namespace XMLSimilarity
         /// </summary>
 		private static bool Path(string[] Element1, string[]Element2)
 		{
-			// Element1 is on Element2's path when its name followed by "(" appears in Element2's
-			// column 6.
-			if (Element2[6].IndexOf(Element1[0]+"(")!=-1)
+			// Element1 is on Element2's path when its name followed by "(" is a whole entry of
+			// Element2's column 6.
+			if ((","+Element2[6]).IndexOf(","+Element1[0]+"(")!=-1)
 				return true;
 			return false;
 		}
@@ -848,7 +848,7 @@ namespace XMLSimilarity
 			{
 				// For the same example path, the depth from "a" is 2, one per "(type)" group after
 				// the name.
-				string Chaine= Element2[6].Remove(0,Element2[6].IndexOf(Element1[0]+"(") + Element1[0].Length);
+				string Chaine= Element2[6].Remove(0,(","+Element2[6]).IndexOf(","+Element1[0]+"(") + Element1[0].Length);
 				Regex regex = new Regex("\\([a-zA-Z-0-9_\\-]+\\)");
 				MatchCollection matches = regex.Matches(Chaine);
 				PathDepth=matches.Count;
@@ -905,7 +905,7 @@ namespace XMLSimilarity
 				// Keeps the text after Element1's name, so the groups start with the connector
 				// stored beside Element1. Example: path "a(And),b(And)," seen from "a" leaves
 				// "(And),b(And),", which gives type "And". Mixed groups give "".
-				PathType = Element2[6].Remove(0,Element2[6].IndexOf(Element1[0]+"(") + Element1[0].Length);
+				PathType = Element2[6].Remove(0,(","+Element2[6]).IndexOf(","+Element1[0]+"(") + Element1[0].Length);
 				Regex regex = new Regex("\\([a-zA-Z-0-9_\\-]+\\)");
 				MatchCollection matches = regex.Matches(PathType);
 				if (matches.Count > 0)

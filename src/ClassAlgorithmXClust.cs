@@ -1080,11 +1080,11 @@ using System.Windows.Forms;
                     // deeper than elem, which is where elem's subtree ends.
                     if (Convert.ToInt32(DTDTree[j][1]) >= Convert.ToInt32(DTDTree[elem][1]) + 1) 
                     {
-                        if (Convert.ToInt32(DTDTree[j][1]) == Convert.ToInt32(DTDTree[elem][1]) + 1 && (DTDTree[elem][7].IndexOf(DTDTree[j][0] + ",") != -1))
+                        if (Convert.ToInt32(DTDTree[j][1]) == Convert.ToInt32(DTDTree[elem][1]) + 1 && (("," + DTDTree[elem][7]).IndexOf("," + DTDTree[j][0] + ",") != -1))
                         {
                             // Puts the child's parameter right after its name in the descendant
                             // list. Example: "a,b," with child b of parameter "*" becomes "a,b*,".
-                            DTDTree[elem][7] = DTDTree[elem][7].Insert((DTDTree[elem][7].IndexOf(DTDTree[j][0] + ",") + (DTDTree[j][0].Length)), DTDTree[j][2]);
+                            DTDTree[elem][7] = DTDTree[elem][7].Insert((("," + DTDTree[elem][7]).IndexOf("," + DTDTree[j][0] + ",") + (DTDTree[j][0].Length)), DTDTree[j][2]);
                            Console.WriteLine(" jjjjj  " + DTDTree[j][0] + DTDTree[j][2]);
                         }
                     }
@@ -1100,12 +1100,12 @@ using System.Windows.Forms;
                     // Same insertion for the path, restricted to shallower rows that are still
                     // open, so only real ancestors are used. Example: "root,a," with a of
                     // parameter "+" becomes "root,a+,".
-                    if (Convert.ToInt32(DTDTree[anc][1]) < Convert.ToInt32(DTDTree[elem][1]) && (DTDTree[elem][6].IndexOf(DTDTree[anc][0] + ",") != -1) && xxxd[anc])
+                    if (Convert.ToInt32(DTDTree[anc][1]) < Convert.ToInt32(DTDTree[elem][1]) && (("," + DTDTree[elem][6]).IndexOf("," + DTDTree[anc][0] + ",") != -1) && xxxd[anc])
                     {
                         
                         if (DTDTree[anc][2] != "")
                         {
-                            DTDTree[elem][6] = DTDTree[elem][6].Insert((DTDTree[elem][6].IndexOf(DTDTree[anc][0] + ",") + (DTDTree[anc][0].Length)), DTDTree[anc][2]);
+                            DTDTree[elem][6] = DTDTree[elem][6].Insert((("," + DTDTree[elem][6]).IndexOf("," + DTDTree[anc][0] + ",") + (DTDTree[anc][0].Length)), DTDTree[anc][2]);
                             Console.WriteLine("New path "+DTDTree[elem][6]);
                         }
                     }
@@ -1150,13 +1150,13 @@ using System.Windows.Forms;
                             {
                                 string j2;
                                 if ((DTDTree[elem][2] != "") && (DTDTree[i2][2] != ""))
-                                    j2 = DTDTree[elem][6].Substring(DTDTree[elem][6].IndexOf(DTDTree[i2][0] + DTDTree[i2][2] + ","), DTDTree[elem][6].Length - DTDTree[elem][6].IndexOf(DTDTree[i2][0] + DTDTree[i2][2] +",")) + DTDTree[elem][0] +DTDTree[elem][2] +",";
+                                    j2 = DTDTree[elem][6].Substring(("," + DTDTree[elem][6]).IndexOf("," + DTDTree[i2][0] + DTDTree[i2][2] + ","), DTDTree[elem][6].Length - ("," + DTDTree[elem][6]).IndexOf("," + DTDTree[i2][0] + DTDTree[i2][2] +",")) + DTDTree[elem][0] +DTDTree[elem][2] +",";
                                 else if ((DTDTree[elem][2] != "") && (DTDTree[i2][2] == ""))
-                                    j2 = DTDTree[elem][6].Substring(DTDTree[elem][6].IndexOf(DTDTree[i2][0] + ","), DTDTree[elem][6].Length - DTDTree[elem][6].IndexOf(DTDTree[i2][0] + ",")) + DTDTree[elem][0] + DTDTree[elem][2] +",";
+                                    j2 = DTDTree[elem][6].Substring(("," + DTDTree[elem][6]).IndexOf("," + DTDTree[i2][0] + ","), DTDTree[elem][6].Length - ("," + DTDTree[elem][6]).IndexOf("," + DTDTree[i2][0] + ",")) + DTDTree[elem][0] + DTDTree[elem][2] +",";
                                 else if ((DTDTree[elem][2] == "") && (DTDTree[i2][2] != ""))
-                                    j2 = DTDTree[elem][6].Substring(DTDTree[elem][6].IndexOf(DTDTree[i2][0] + DTDTree[i2][2] + ","), DTDTree[elem][6].Length - DTDTree[elem][6].IndexOf(DTDTree[i2][0] + DTDTree[i2][2] + ",")) + DTDTree[elem][0] + ",";
+                                    j2 = DTDTree[elem][6].Substring(("," + DTDTree[elem][6]).IndexOf("," + DTDTree[i2][0] + DTDTree[i2][2] + ","), DTDTree[elem][6].Length - ("," + DTDTree[elem][6]).IndexOf("," + DTDTree[i2][0] + DTDTree[i2][2] + ",")) + DTDTree[elem][0] + ",";
                                 else
-                                    j2 = DTDTree[elem][6].Substring(DTDTree[elem][6].IndexOf(DTDTree[i2][0] + ","), DTDTree[elem][6].Length - DTDTree[elem][6].IndexOf(DTDTree[i2][0] + ",")) + DTDTree[elem][0] + ",";
+                                    j2 = DTDTree[elem][6].Substring(("," + DTDTree[elem][6]).IndexOf("," + DTDTree[i2][0] + ","), DTDTree[elem][6].Length - ("," + DTDTree[elem][6]).IndexOf("," + DTDTree[i2][0] + ",")) + DTDTree[elem][0] + ",";
 
                                 // Example: a leaf "title" of parameter "?" with path
                                 // "book,chapter+," gives chapter "|chapter+,title?," and gives
