@@ -1747,10 +1747,10 @@ namespace XMLSimilarity
                     ChildrenNode1[k] = new string[9];
                     for (int n = 0; n < DTDTree1.Length; n++)
                     {
-                        // Takes the first row in the whole tree with this name, which is not
-                        // necessarily the child under this node when the name occurs more than
-                        // once.
-                        if (Node1Children[k] == DTDTree1[n][0])
+                        // Takes the row with this name whose path is this node's path followed
+                        // by this node, so a name that occurs more than once, as in a recursive
+                        // grammar, gives the child under this node and not an ancestor.
+                        if (Node1Children[k] == DTDTree1[n][0] && DTDTree1[n][6] == Element1[6] + Element1[0] + Element1[2] + ",")
                         {
                             for (int s=0;s<9;s++)
                             {
@@ -1769,7 +1769,7 @@ namespace XMLSimilarity
                     ChildrenNode2[k] = new string[9];
                     for (int n = 0; n < DTDTree2.Length; n++)
                     {
-                        if (Node2Children[k] == DTDTree2[n][0])
+                        if (Node2Children[k] == DTDTree2[n][0] && DTDTree2[n][6] == Element2[6] + Element2[0] + Element2[2] + ",")
                         {
                             for (int s = 0; s < 9; s++)
                             {

@@ -86,6 +86,8 @@ namespace XMLSimilarity.Tests
 			chg = ClassAlgorithmCOMA.ReadingDTDDocument_ForDTDComparison_COMA("chg", folder);
 			Assert.Equal(1, coma(lib, lib), 6);
 			Assert.True(coma(lib, chg) < 0.99);
+			// chapter holds chapter: the children matcher took the outer chapter for the inner one and recursed without end.
+			Assert.Equal(1, coma(chg, chg), 6);
 
 			// IDREFS (a set) scores the same against the single-valued ENTITY and NMTOKEN; the data type table left IDREFS-ENTITY at 0.
 			Func<string, string[][]> attribute = type => ClassAlgorithmCOMA.ReadingDTDDocument_ForDTDComparison_COMA(type,
