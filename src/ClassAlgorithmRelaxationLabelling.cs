@@ -1135,20 +1135,22 @@ namespace XMLSimilarity
 
 
 					Console.WriteLine("\n RelaxationLabelling, Iteration: " + Iteration);
+					convergence=true;
 					for (int i=0; i<DTD1.Length; i++)
 					{
 
 						Console.WriteLine(DTD1[i][0]);
 						for(int j=0;j<DTD2.Length;j++)
 						{
-							// Convergence is declared as soon as any single entry moves by less
-							// than Threshold, and the loop stops after that pass. The same
-							// Threshold also decides which matches are listed below.
+							// Convergence is declared only when every entry moves by less than
+							// Threshold, and the loop stops after that pass. The same Threshold
+							// also decides which matches are listed below.
 							if (Math.Abs(p_matrix1[i,j]-p_matrix[i,j]) < Threshold)
 							{
-								convergence=true;
 								Console.Write("  herrrreee " + p_matrix[i,j] + "--" + p_matrix1[i,j] + " ");
 							}
+							else
+								convergence=false;
 							Console.Write(DTD2[j][0]+ "--" + p_matrix1[i,j] + "   ");
 							// p_matrix is overwritten only here, after the whole new matrix of the
 							// pass is built, so every entry of a pass is computed from the
@@ -1295,6 +1297,7 @@ namespace XMLSimilarity
 
 
 					Console.WriteLine("\n RelaxationLabelling, Iteration: " + Iteration);
+					convergence=true;
 					for (int i=0; i<DTD1.Length; i++)
 					{
 
@@ -1303,9 +1306,10 @@ namespace XMLSimilarity
 						{
 							if (Math.Abs(p_matrix1[i,j]-p_matrix[i,j]) < Threshold)
 							{
-								convergence=true;
 								Console.Write("  herrrreee " + p_matrix[i,j] + "--" + p_matrix1[i,j] + " ");
 							}
+							else
+								convergence=false;
 							Console.Write(DTD2[j][0]+ "--" + p_matrix1[i,j] + "   ");
 							p_matrix[i,j]=p_matrix1[i,j];
 						}

@@ -49,6 +49,8 @@ namespace XMLSimilarity.Tests
 			string[] expected = new[] { "library ()", "book (library,)", "title (library,book,)", "isbn (library,book,)", "owner (library,)", "lang (library,owner,)" }
 				.Select(e => "  '" + e + "' --- '" + e + "'").Concat(new[] { "  'author (library,book,)' --- 'writer (library,book,)'" }).OrderBy(m => m).ToArray();
 			Assert.Equal(expected, items.Where(i => i.Contains(" --- ")).Select(i => i.Substring(0, i.IndexOf(" --- with"))).OrderBy(m => m));
+			// Passes go on until no entry moves by the threshold, not until one entry does: the matches end near 1.
+			Assert.All(items.Where(i => i.Contains(" --- with")), i => Assert.True(double.Parse(i.Substring(i.LastIndexOf("= ") + 2)) > 0.99, i));
 		}
 	}
 }
