@@ -334,9 +334,9 @@ namespace XMLSimilarity
                         }
                         else if (Convert.ToInt32(DTDTree[k][1]) == Convert.ToInt32(DTDTree[j][1]) + 1)
                         {
-                            if (DTDTree[j][7].IndexOf(DTDTree[k][0] + ",") != -1)
+                            if (("," + DTDTree[j][7]).IndexOf("," + DTDTree[k][0] + ",") != -1)
                             {
-                                DTDTree[j][7] = DTDTree[j][7].Insert(DTDTree[j][7].IndexOf(DTDTree[k][0] + ",") + DTDTree[k][0].Length, DTDTree[k][2]);
+                                DTDTree[j][7] = DTDTree[j][7].Insert(("," + DTDTree[j][7]).IndexOf("," + DTDTree[k][0] + ",") + DTDTree[k][0].Length, DTDTree[k][2]);
                                 Console.WriteLine(" jjjjj  " + DTDTree[k][0] + DTDTree[k][2]);
                             }
                         }
@@ -351,7 +351,7 @@ namespace XMLSimilarity
                 // parameter, e.g. "root,book," becomes "root,book*," when book has "*". Only
                 // shallower rows still marked IsParent are used, so a closed subtree whose name
                 // also occurs in the path adds nothing. The parameter goes after the first
-                // occurrence of the name.
+                // entry that is the whole name, so "ebook," is not taken for "book,".
                 if (DTDTree[j][6] != "")
                 {
                     Console.WriteLine("Element " + DTDTree[j][0] + " path " + DTDTree[j][6]);
@@ -359,13 +359,13 @@ namespace XMLSimilarity
                     {
                         if (Convert.ToInt32(DTDTree[k][1]) < Convert.ToInt32(DTDTree[j][1]))
                         {
-                            if (DTDTree[j][6].IndexOf(DTDTree[k][0] + ",") != -1)//path uses only element labels
+                            if (("," + DTDTree[j][6]).IndexOf("," + DTDTree[k][0] + ",") != -1)//path uses only element labels
                             {
                                 if (IsParent[k])
                                 {
                                      if (DTDTree[k][2] != "")
                                      {
-                                         DTDTree[j][6] = DTDTree[j][6].Insert(DTDTree[j][6].IndexOf(DTDTree[k][0] + ",") + DTDTree[k][0].Length, DTDTree[k][2]);
+                                         DTDTree[j][6] = DTDTree[j][6].Insert(("," + DTDTree[j][6]).IndexOf("," + DTDTree[k][0] + ",") + DTDTree[k][0].Length, DTDTree[k][2]);
                                          Console.WriteLine("New path " + DTDTree[j][6]);
                                      }
                                 }
@@ -1747,10 +1747,10 @@ namespace XMLSimilarity
                     ChildrenNode1[k] = new string[9];
                     for (int n = 0; n < DTDTree1.Length; n++)
                     {
-                        // Takes the first row in the whole tree with this name, which is not
-                        // necessarily the child under this node when the name occurs more than
-                        // once.
-                        if (Node1Children[k] == DTDTree1[n][0])
+                        // Takes the row with this name whose path is this node's path followed
+                        // by this node, so a name that occurs more than once, as in a recursive
+                        // grammar, gives the child under this node and not an ancestor.
+                        if (Node1Children[k] == DTDTree1[n][0] && DTDTree1[n][6] == Element1[6] + Element1[0] + Element1[2] + ",")
                         {
                             for (int s=0;s<9;s++)
                             {
@@ -1769,7 +1769,7 @@ namespace XMLSimilarity
                     ChildrenNode2[k] = new string[9];
                     for (int n = 0; n < DTDTree2.Length; n++)
                     {
-                        if (Node2Children[k] == DTDTree2[n][0])
+                        if (Node2Children[k] == DTDTree2[n][0] && DTDTree2[n][6] == Element2[6] + Element2[0] + Element2[2] + ",")
                         {
                             for (int s = 0; s < 9; s++)
                             {

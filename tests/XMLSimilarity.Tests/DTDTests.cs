@@ -86,6 +86,24 @@ namespace XMLSimilarity.Tests
 			chg = ClassAlgorithmCOMA.ReadingDTDDocument_ForDTDComparison_COMA("chg", folder);
 			Assert.Equal(1, coma(lib, lib), 6);
 			Assert.True(coma(lib, chg) < 0.99);
+			// chapter holds chapter: the children matcher took the outer chapter for the inner one and recursed without end.
+			Assert.Equal(1, coma(chg, chg), 6);
+
+			// IDREFS (a set) scores the same against the single-valued ENTITY and NMTOKEN; the data type table left IDREFS-ENTITY at 0.
+			Func<string, string[][]> attribute = type => ClassAlgorithmCOMA.ReadingDTDDocument_ForDTDComparison_COMA(type,
+				Files.Folder(type + ".dtd", "<!ELEMENT a (b)>\n<!ELEMENT b EMPTY>\n<!ATTLIST b r " + type + " #REQUIRED>"));
+			Assert.Equal(coma(attribute("IDREFS"), attribute("NMTOKEN")), coma(attribute("IDREFS"), attribute("ENTITY")), 6);
+		}
+
+		[Fact]
+		public void SiblingsInChoicesOfOneSequenceAllCountTheirDisplacement()
+		{
+			// (a0|b0), ..., (a18|b18): groups Or2 to Or20 in And1. Sorting moves b0 from second to twentieth place, past
+			// a1 to a18; a18's group Or20 was read as sharing Or2 with b0's, so its pass did not count.
+			string grammar = "<!ELEMENT r (" + string.Join(",", Enumerable.Range(0, 19).Select(i => "(a" + i + "|b" + i + ")")) + ")>"
+				+ string.Concat(Enumerable.Range(0, 19).Select(i => "<!ELEMENT a" + i + " (#PCDATA)><!ELEMENT b" + i + " (#PCDATA)>"));
+			string[][] rows = ClassDTD.ReadingDTDDocument_ForDTDComparison("g", Files.Folder("g.dtd", grammar));
+			Assert.Equal(18.0 / 37, Convert.ToDouble(rows.Single(r => r[0] == "b0")[5]), 6);
 		}
 	}
 }
