@@ -250,7 +250,7 @@ namespace XMLSimilarity
             checkBox2.Checked = false;
             checkBox2.Visible = false;
 
-            comboBox3.Text = "Comparing a DTD grammar to remaining directory documents";
+            comboBox3.Text = "Comparing a DTD grammar to remaining directory grammars";
 
 			double SumElem = 0;
 			double SumAttr = 0;
@@ -2219,6 +2219,11 @@ namespace XMLSimilarity
 
         private void menuItem14_Click(object sender, System.EventArgs e)
         {
+            if (UserDefinedClusters)
+            {
+                RestoreDTDClusters();
+            }
+
             if (countTests != 0)
             {
                 string strTitle = "Directory Deletion";

@@ -999,7 +999,7 @@ namespace XMLSimilarity
 			checkBox2.Checked = false;
 			checkBox2.Visible = false;
 
-			comboBox3.Text = "Comparing an XML-based document to remaining directory documents";
+			comboBox3.Text = "Comparing an XML document to remaining directory documents";
 			double TotalElements  = 0;
 			double TotalAttributs = 0;
 			double TotalMaxDepth  = 0;

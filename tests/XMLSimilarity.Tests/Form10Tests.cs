@@ -108,5 +108,30 @@ namespace XMLSimilarity.Tests
 					"UserCluster1_Pet_1 UserCluster1_Pet_2" }, Form3Tests.Clusters(Compute(form)));
 			});
 		}
+
+		[Fact]
+		public void OneToOneComparisonThroughTheMenuRestoresTheUserClusterNames()
+		{
+			Ui.Run(() =>
+			{
+				Form10 form = Upload("TCY - DTD Comparison", "Single-level clustering of DTD grammars");
+				Form3Tests.DefineUserClusters(form, null, "A", "B");
+				string folder = Ui.Find<TextBox>(form, "textBox4").Text;
+				Ui.Menu(form, "XML Grammar Comparison", "One to One Comparison and Matching");
+				Assert.Equal(new[] { "A_1.dtd", "A_2.dtd", "B_1.dtd", "B_2.dtd" }, Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(f => f));
+			});
+		}
+
+		[Fact]
+		public void UploadingAgainRunsTheComparisonTypeItShows()
+		{
+			Ui.Run(() =>
+			{
+				Form10 form = Upload("TCY - DTD Comparison", "Single-level clustering of DTD grammars");
+				Ui.Find<Button>(form, "button3").PerformClick();
+				Assert.Equal("Comparing a DTD grammar to remaining directory grammars", Ui.Find<ComboBox>(form, "comboBox3").SelectedItem);
+				Assert.Contains(Compute(form), l => l.StartsWith("Similarity values between DTD grammars ' "));
+			});
+		}
 	}
 }

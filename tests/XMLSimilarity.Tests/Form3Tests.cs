@@ -20,7 +20,7 @@ namespace XMLSimilarity.Tests
 			return form;
 		}
 
-		static string[] Compute(Form form)
+		internal static string[] Compute(Form form)
 		{
 			Ui.Find<Button>(form, "button4").PerformClick();
 			return Ui.Find<ListBox>(form, "listBox1").Items.Cast<object>().Select(o => o.ToString().Trim()).ToArray();
@@ -97,16 +97,18 @@ namespace XMLSimilarity.Tests
 			}
 		}
 
+		static readonly string[] Sets = {
+			"Book_1.xml", "<book><title/><author/><year/></book>", "Book_2.xml", "<book><title/><author/></book>",
+			"Book_3.xml", "<book><title/><author/><price/></book>", "Car_1.xml", "<car><make><model/></make></car>",
+			"Car_2.xml", "<car><make><model/></make><engine/></car>", "Pet_1.xml", "<pet><name/><kind><breed/></kind></pet>",
+			"Pet_2.xml", "<pet><name/><kind><breed/><color/></kind></pet>" };
+
 		[Fact]
 		public void UserClustersKeepEachDocumentWithItsName()
 		{
 			Ui.Run(() =>
 			{
-				string folder = Files.Folder("Book_1.xml", "<book><title/><author/><year/></book>", "Book_2.xml", "<book><title/><author/></book>",
-					"Book_3.xml", "<book><title/><author/><price/></book>", "Car_1.xml", "<car><make><model/></make></car>",
-					"Car_2.xml", "<car><make><model/></make><engine/></car>", "Pet_1.xml", "<pet><name/><kind><breed/></kind></pet>",
-					"Pet_2.xml", "<pet><name/><kind><breed/><color/></kind></pet>");
-				Form3 form = Upload(folder, "Chawathe", "Single-level clustering of XML documents");
+				Form3 form = Upload(Files.Folder(Sets), "Chawathe", "Single-level clustering of XML documents");
 				Ui.Find<TextBox>(form, "textBox2").Text = "0.4";
 				Ui.Find<CheckBox>(form, "checkBox1").Checked = true;
 				DefineUserClusters(form, null, "Book", "Car", null, "Pet");
@@ -114,6 +116,18 @@ namespace XMLSimilarity.Tests
 				Assert.Equal(new[] { "UserCluster0_Book_1 UserCluster0_Book_2 UserCluster0_Book_3", "UserCluster0_Car_1 UserCluster0_Car_2",
 					"UserCluster1_Pet_1 UserCluster1_Pet_2" }, Clusters(lines));
 				Assert.Contains("Global Recall = 0.714286", lines);
+			});
+		}
+
+		[Fact]
+		public void UploadingAgainRunsTheComparisonTypeItShows()
+		{
+			Ui.Run(() =>
+			{
+				Form3 form = Upload(Files.Folder(Sets), "Chawathe", "Single-level clustering of XML documents");
+				Ui.Find<Button>(form, "button3").PerformClick();
+				Assert.Equal("Comparing an XML document to remaining directory documents", Ui.Find<ComboBox>(form, "comboBox3").SelectedItem);
+				Assert.Contains(Compute(form), l => l.StartsWith("Similarity values between XML-based document ' "));
 			});
 		}
 	}
