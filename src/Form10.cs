@@ -1806,11 +1806,12 @@ namespace XMLSimilarity
         private void comboBox3_SelectedIndexChanged_1(object sender, System.EventArgs e)
         {
             // User cluster renaming is undone before switching, so the file prefixes are the
-            // original ones again.
+            // original ones again, and clusters being built are dropped.
             if (checkBox2.Checked && UserDefinedClusters)
             {
                 RestoreDTDClusters();
             }
+            checkBox2.Checked = false;
 
             switch (comboBox3.SelectedItem.ToString())
             {
@@ -2028,13 +2029,17 @@ namespace XMLSimilarity
 
         /// <summary>
         /// Checking the box collects the distinct file-name prefixes into comboBox9 so they can be
-        /// grouped into user clusters. Unchecking it restores the original file names.
+        /// grouped into user clusters. Unchecking it restores the original file names. Either way
+        /// the clusters built so far are dropped.
         /// </summary>
         private void checkBox2_CheckedChanged(object sender, System.EventArgs e)
         {
             comboBox9.Items.Clear();
             comboBox9.Text = "";
             listBox2.Items.Clear();
+            UserClusterNames.Clear();
+            UserClusters.Clear();
+            UserCluster.Clear();
             if (checkBox2.Checked)
             {
                 bool testSD = true;
@@ -2089,7 +2094,7 @@ namespace XMLSimilarity
                     button1.Visible = true;
                     button1.Enabled = true;
                     button2.Visible = true;
-                    button2.Enabled = true;
+                    button2.Enabled = false;
 
                }
             }

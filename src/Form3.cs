@@ -2545,6 +2545,7 @@ namespace XMLSimilarity
 				{
 					RestoreDTDClusters();
 				}
+				checkBox2.Checked = false;
 			}
 			switch (comboBox3.SelectedItem.ToString())
 			{
@@ -2762,13 +2763,16 @@ namespace XMLSimilarity
 
 		/// <summary>
 		/// Checking lists the sets for building user clusters; unchecking restores the original
-		/// names if they were changed.
+		/// names if they were changed. Either way the clusters built so far are dropped.
 		/// </summary>
 		private void checkBox2_CheckedChanged(object sender, System.EventArgs e)
 		{
 			comboBox9.Items.Clear();
 			comboBox9.Text = "";
 			listBox2.Items.Clear();
+			UserClusterNames.Clear();
+			UserClusters.Clear();
+			UserCluster.Clear();
 			if(checkBox2.Checked)
 			{
 				bool OnceOrNot                 = true;
@@ -2820,7 +2824,7 @@ namespace XMLSimilarity
 					this.button1.Visible=true;
 					this.button1.Enabled=true;
 					this.button2.Visible=true;
-					this.button2.Enabled=true;
+					this.button2.Enabled=false;
 				}
 			}
 			else

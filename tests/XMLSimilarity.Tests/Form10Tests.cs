@@ -88,24 +88,40 @@ namespace XMLSimilarity.Tests
 			});
 		}
 
+		const string PCDATA = " (#PCDATA)> <!ELEMENT ";
+		static readonly string[] Sets = {
+			"Book_1.dtd", "<!ELEMENT book (title, author, year)> <!ELEMENT title" + PCDATA + "author" + PCDATA + "year (#PCDATA)>",
+			"Book_2.dtd", "<!ELEMENT book (title, author)> <!ELEMENT title" + PCDATA + "author (#PCDATA)>",
+			"Book_3.dtd", "<!ELEMENT book (title, author, price)> <!ELEMENT title" + PCDATA + "author" + PCDATA + "price (#PCDATA)>",
+			"Car_1.dtd", "<!ELEMENT car (make)> <!ELEMENT make (model)> <!ELEMENT model (#PCDATA)>",
+			"Car_2.dtd", "<!ELEMENT car (make, engine)> <!ELEMENT make (model)> <!ELEMENT model" + PCDATA + "engine (#PCDATA)>",
+			"Pet_1.dtd", "<!ELEMENT pet (name, kind)> <!ELEMENT name" + PCDATA + "kind (breed)> <!ELEMENT breed (#PCDATA)>",
+			"Pet_2.dtd", "<!ELEMENT pet (name, kind)> <!ELEMENT name" + PCDATA + "kind (breed, color)> <!ELEMENT breed" + PCDATA + "color (#PCDATA)>" };
+
 		[Fact]
 		public void UserClustersKeepEachGrammarWithItsName()
 		{
 			Ui.Run(() =>
 			{
-				const string PCDATA = " (#PCDATA)> <!ELEMENT ";
-				Form10 form = Upload("SDS", "Single-level clustering of DTD grammars",
-					"Book_1.dtd", "<!ELEMENT book (title, author, year)> <!ELEMENT title" + PCDATA + "author" + PCDATA + "year (#PCDATA)>",
-					"Book_2.dtd", "<!ELEMENT book (title, author)> <!ELEMENT title" + PCDATA + "author (#PCDATA)>",
-					"Book_3.dtd", "<!ELEMENT book (title, author, price)> <!ELEMENT title" + PCDATA + "author" + PCDATA + "price (#PCDATA)>",
-					"Car_1.dtd", "<!ELEMENT car (make)> <!ELEMENT make (model)> <!ELEMENT model (#PCDATA)>",
-					"Car_2.dtd", "<!ELEMENT car (make, engine)> <!ELEMENT make (model)> <!ELEMENT model" + PCDATA + "engine (#PCDATA)>",
-					"Pet_1.dtd", "<!ELEMENT pet (name, kind)> <!ELEMENT name" + PCDATA + "kind (breed)> <!ELEMENT breed (#PCDATA)>",
-					"Pet_2.dtd", "<!ELEMENT pet (name, kind)> <!ELEMENT name" + PCDATA + "kind (breed, color)> <!ELEMENT breed" + PCDATA + "color (#PCDATA)>");
+				Form10 form = Upload("SDS", "Single-level clustering of DTD grammars", Sets);
 				Ui.Find<TextBox>(form, "textBox2").Text = "0.5";
 				Form3Tests.DefineUserClusters(form, null, "Book", "Car", null, "Pet");
 				Assert.Equal(new[] { "UserCluster0_Book_1 UserCluster0_Book_2 UserCluster0_Book_3", "UserCluster0_Car_1 UserCluster0_Car_2",
 					"UserCluster1_Pet_1 UserCluster1_Pet_2" }, Form3Tests.Clusters(Compute(form)));
+			});
+		}
+
+		[Theory]
+		[InlineData("Add before New Cluster")]
+		[InlineData("untick and tick again")]
+		[InlineData("change the comparison type and back")]
+		public void UserClustersStartAfresh(string before)
+		{
+			Ui.Run(() =>
+			{
+				Form10 form = Upload("SDS", "Single-level clustering of DTD grammars", Sets);
+				Ui.Find<TextBox>(form, "textBox2").Text = "0.5";
+				Form3Tests.BuildUserClustersAfter(form, before);
 			});
 		}
 

@@ -119,6 +119,40 @@ namespace XMLSimilarity.Tests
 			});
 		}
 
+		/// <summary>
+		/// In single-level clustering, does the step named by before (an Add before New Cluster, or a definition of Book left
+		/// half done), then defines Book and Car, then Pet, and checks the clusters of the run.
+		/// </summary>
+		internal static void BuildUserClustersAfter(Form form, string before)
+		{
+			ComboBox types = Ui.Find<ComboBox>(form, "comboBox3");
+			object singleLevel = types.SelectedItem;
+			DefineUserClusters(form, before == "Add before New Cluster" ? new[] { "Book" } : new[] { null, "Book" });
+			if (before == "untick and tick again") Ui.Find<CheckBox>(form, "checkBox2").Checked = false;
+			if (before == "change the comparison type and back")
+			{
+				types.SelectedIndex = 4;
+				types.SelectedItem = singleLevel;
+			}
+			DefineUserClusters(form, null, "Book", "Car", null, "Pet");
+			Assert.Equal(new[] { "UserCluster0_Book_1 UserCluster0_Book_2 UserCluster0_Book_3", "UserCluster0_Car_1 UserCluster0_Car_2",
+				"UserCluster1_Pet_1 UserCluster1_Pet_2" }, Clusters(Compute(form)));
+		}
+
+		[Theory]
+		[InlineData("Add before New Cluster")]
+		[InlineData("untick and tick again")]
+		[InlineData("change the comparison type and back")]
+		public void UserClustersStartAfresh(string before)
+		{
+			Ui.Run(() =>
+			{
+				Form3 form = Upload(Files.Folder(Sets), "Chawathe", "Single-level clustering of XML documents");
+				Ui.Find<TextBox>(form, "textBox2").Text = "0.4";
+				BuildUserClustersAfter(form, before);
+			});
+		}
+
 		[Fact]
 		public void UploadingAgainRunsTheComparisonTypeItShows()
 		{
