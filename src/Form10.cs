@@ -1812,6 +1812,8 @@ namespace XMLSimilarity
                 RestoreDTDClusters();
             }
             checkBox2.Checked = false;
+            // Compute is hidden only while two sets cannot be told apart.
+            button4.Visible = true;
 
             switch (comboBox3.SelectedItem.ToString())
             {
@@ -1938,6 +1940,7 @@ namespace XMLSimilarity
                         {
                             comboBox4.Items.Clear();
                             comboBox4.Visible = false;
+                            button4.Visible = false;
                             listBox1.Enabled = false;
                             string strTitle = "System unable to distinguish sets of XML document";
                             string strMsg = "XML Data Entry Error";

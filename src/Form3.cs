@@ -2547,6 +2547,8 @@ namespace XMLSimilarity
 				}
 				checkBox2.Checked = false;
 			}
+			// Compute is hidden only while two sets cannot be told apart.
+			button4.Visible = true;
 			switch (comboBox3.SelectedItem.ToString())
 			{
 				case "Comparing an XML document to remaining directory documents" : Mode = 1;
@@ -2672,6 +2674,7 @@ namespace XMLSimilarity
 					{
 						comboBox4.Items.Clear();
 						comboBox4.Visible = false;
+						button4.Visible = false;
 						listBox1.Enabled = false;
 						string caption = "XML Data Entry Error";
 						string message = "System unable to distinguish sets of XML document";

@@ -149,5 +149,15 @@ namespace XMLSimilarity.Tests
 				Assert.Contains(Compute(form), l => l.StartsWith("Similarity values between DTD grammars ' "));
 			});
 		}
+
+		[Fact]
+		public void SetsNeedAnUnderscoreInEveryNameAndOtherTypesStillRun()
+		{
+			Ui.Run(() =>
+			{
+				Form10 form = Upload("TCY - DTD Comparison", "Comparing DTD directory documents, one by one", Grammars.Concat(new[] { "Other.dtd", Grammars[1] }).ToArray());
+				Assert.Contains(Form3Tests.SetsThenOneByOne(form), l => l.StartsWith("Sim(' A_1', ' Other')"));
+			});
+		}
 	}
 }

@@ -164,5 +164,32 @@ namespace XMLSimilarity.Tests
 				Assert.Contains(Compute(form), l => l.StartsWith("Similarity values between XML-based document ' "));
 			});
 		}
+
+		[Fact]
+		public void SetsNeedAnUnderscoreInEveryNameAndOtherTypesStillRun()
+		{
+			Ui.Run(() =>
+			{
+				Form3 form = Upload(Files.Folder("A_1.xml", "<a><b/></a>", "A_2.xml", "<a><b/><c/></a>", "Other.xml", "<x/>"), "Chawathe",
+					"Comparing XML directory documents, one by one");
+				Assert.Contains(SetsThenOneByOne(form), l => l.StartsWith("Sim(' A_1', ' A_2')"));
+			});
+		}
+
+		/// <summary>
+		/// Chooses two sets, whose error's message box is closed as a user would once it shows, and checks that Compute is
+		/// gone; then runs one by one.
+		/// </summary>
+		internal static string[] SetsThenOneByOne(Form form)
+		{
+			Timer timer = new Timer();
+			timer.Tick += (s, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Text == "XML Data Entry Error").ToList()) f.Close(); };
+			timer.Start();
+			Ui.Find<ComboBox>(form, "comboBox3").SelectedIndex = 2;
+			timer.Stop();
+			Assert.False(Ui.Find<Button>(form, "button4").Visible);
+			Ui.Find<ComboBox>(form, "comboBox3").SelectedIndex = 1;
+			return Compute(form);
+		}
 	}
 }
