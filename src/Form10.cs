@@ -1217,9 +1217,10 @@ namespace XMLSimilarity
             for (int i = 0; i < clusters.Count; i++)
             {
                 Result[i] = new string[2];
-                // The best average starts at "0" and Result[i][1] is left unset, so a cluster
-                // whose averages never exceed 0 gets no group name.
+                // The best average starts at "0" and Result[i][1] at "", so a cluster whose
+                // averages never exceed 0 gets no group name.
                 Result[i][0] = "0";
+                Result[i][1] = "";
             }
 
             for (int i = 0; i < clusters.Count; i++)

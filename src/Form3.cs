@@ -2006,8 +2006,8 @@ namespace XMLSimilarity
 		/// <summary>
 		/// Gives each cluster the name of the predefined cluster with the highest average
 		/// similarity to it, then lets only the most similar cluster keep each name. Slot [i][0]
-		/// holds the similarity text and [i][1] the name, or "" when the name went to another
-		/// cluster.
+		/// holds the similarity text and [i][1] the name, or "" when no similarity is above 0 or
+		/// the name went to another cluster.
 		/// </summary>
 		private string[][] mappingToDTD(FileInfo[] XMLFiles, ArrayList clusters, ArrayList DTDClusters)
 		{
@@ -2019,6 +2019,7 @@ namespace XMLSimilarity
 				// Starting at 0 with a strict comparison means a name is set only for a similarity
 				// above 0. On ties the first predefined cluster wins.
 				MaxSimilarities[i][0] = "0";
+				MaxSimilarities[i][1] = "";
 			}
 			for (int i=0; i < clusters.Count; i++)
 			{
