@@ -250,7 +250,7 @@ namespace XMLSimilarity
             checkBox2.Checked = false;
             checkBox2.Visible = false;
 
-            comboBox3.Text = "Comparing a DTD grammar to remaining directory documents";
+            comboBox3.Text = "Comparing a DTD grammar to remaining directory grammars";
 
 			double SumElem = 0;
 			double SumAttr = 0;
@@ -1217,9 +1217,10 @@ namespace XMLSimilarity
             for (int i = 0; i < clusters.Count; i++)
             {
                 Result[i] = new string[2];
-                // The best average starts at "0" and Result[i][1] is left unset, so a cluster
-                // whose averages never exceed 0 gets no group name.
+                // The best average starts at "0" and Result[i][1] at "", so a cluster whose
+                // averages never exceed 0 gets no group name.
                 Result[i][0] = "0";
+                Result[i][1] = "";
             }
 
             for (int i = 0; i < clusters.Count; i++)
@@ -1806,11 +1807,14 @@ namespace XMLSimilarity
         private void comboBox3_SelectedIndexChanged_1(object sender, System.EventArgs e)
         {
             // User cluster renaming is undone before switching, so the file prefixes are the
-            // original ones again.
+            // original ones again, and clusters being built are dropped.
             if (checkBox2.Checked && UserDefinedClusters)
             {
                 RestoreDTDClusters();
             }
+            checkBox2.Checked = false;
+            // Compute is hidden only while two sets cannot be told apart.
+            button4.Visible = true;
 
             switch (comboBox3.SelectedItem.ToString())
             {
@@ -1937,6 +1941,7 @@ namespace XMLSimilarity
                         {
                             comboBox4.Items.Clear();
                             comboBox4.Visible = false;
+                            button4.Visible = false;
                             listBox1.Enabled = false;
                             string strTitle = "System unable to distinguish sets of XML document";
                             string strMsg = "XML Data Entry Error";
@@ -2028,13 +2033,17 @@ namespace XMLSimilarity
 
         /// <summary>
         /// Checking the box collects the distinct file-name prefixes into comboBox9 so they can be
-        /// grouped into user clusters. Unchecking it restores the original file names.
+        /// grouped into user clusters. Unchecking it restores the original file names. Either way
+        /// the clusters built so far are dropped.
         /// </summary>
         private void checkBox2_CheckedChanged(object sender, System.EventArgs e)
         {
             comboBox9.Items.Clear();
             comboBox9.Text = "";
             listBox2.Items.Clear();
+            UserClusterNames.Clear();
+            UserClusters.Clear();
+            UserCluster.Clear();
             if (checkBox2.Checked)
             {
                 bool testSD = true;
@@ -2089,7 +2098,7 @@ namespace XMLSimilarity
                     button1.Visible = true;
                     button1.Enabled = true;
                     button2.Visible = true;
-                    button2.Enabled = true;
+                    button2.Enabled = false;
 
                }
             }
@@ -2219,6 +2228,11 @@ namespace XMLSimilarity
 
         private void menuItem14_Click(object sender, System.EventArgs e)
         {
+            if (UserDefinedClusters)
+            {
+                RestoreDTDClusters();
+            }
+
             if (countTests != 0)
             {
                 string strTitle = "Directory Deletion";

@@ -999,7 +999,7 @@ namespace XMLSimilarity
 			checkBox2.Checked = false;
 			checkBox2.Visible = false;
 
-			comboBox3.Text = "Comparing an XML-based document to remaining directory documents";
+			comboBox3.Text = "Comparing an XML document to remaining directory documents";
 			double TotalElements  = 0;
 			double TotalAttributs = 0;
 			double TotalMaxDepth  = 0;
@@ -2006,8 +2006,8 @@ namespace XMLSimilarity
 		/// <summary>
 		/// Gives each cluster the name of the predefined cluster with the highest average
 		/// similarity to it, then lets only the most similar cluster keep each name. Slot [i][0]
-		/// holds the similarity text and [i][1] the name, or "" when the name went to another
-		/// cluster.
+		/// holds the similarity text and [i][1] the name, or "" when no similarity is above 0 or
+		/// the name went to another cluster.
 		/// </summary>
 		private string[][] mappingToDTD(FileInfo[] XMLFiles, ArrayList clusters, ArrayList DTDClusters)
 		{
@@ -2019,6 +2019,7 @@ namespace XMLSimilarity
 				// Starting at 0 with a strict comparison means a name is set only for a similarity
 				// above 0. On ties the first predefined cluster wins.
 				MaxSimilarities[i][0] = "0";
+				MaxSimilarities[i][1] = "";
 			}
 			for (int i=0; i < clusters.Count; i++)
 			{
@@ -2545,7 +2546,10 @@ namespace XMLSimilarity
 				{
 					RestoreDTDClusters();
 				}
+				checkBox2.Checked = false;
 			}
+			// Compute is hidden only while two sets cannot be told apart.
+			button4.Visible = true;
 			switch (comboBox3.SelectedItem.ToString())
 			{
 				case "Comparing an XML document to remaining directory documents" : Mode = 1;
@@ -2671,6 +2675,7 @@ namespace XMLSimilarity
 					{
 						comboBox4.Items.Clear();
 						comboBox4.Visible = false;
+						button4.Visible = false;
 						listBox1.Enabled = false;
 						string caption = "XML Data Entry Error";
 						string message = "System unable to distinguish sets of XML document";
@@ -2762,13 +2767,16 @@ namespace XMLSimilarity
 
 		/// <summary>
 		/// Checking lists the sets for building user clusters; unchecking restores the original
-		/// names if they were changed.
+		/// names if they were changed. Either way the clusters built so far are dropped.
 		/// </summary>
 		private void checkBox2_CheckedChanged(object sender, System.EventArgs e)
 		{
 			comboBox9.Items.Clear();
 			comboBox9.Text = "";
 			listBox2.Items.Clear();
+			UserClusterNames.Clear();
+			UserClusters.Clear();
+			UserCluster.Clear();
 			if(checkBox2.Checked)
 			{
 				bool OnceOrNot                 = true;
@@ -2820,7 +2828,7 @@ namespace XMLSimilarity
 					this.button1.Visible=true;
 					this.button1.Enabled=true;
 					this.button2.Visible=true;
-					this.button2.Enabled=true;
+					this.button2.Enabled=false;
 				}
 			}
 			else

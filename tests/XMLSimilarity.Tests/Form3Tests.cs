@@ -20,7 +20,7 @@ namespace XMLSimilarity.Tests
 			return form;
 		}
 
-		static string[] Compute(Form form)
+		internal static string[] Compute(Form form)
 		{
 			Ui.Find<Button>(form, "button4").PerformClick();
 			return Ui.Find<ListBox>(form, "listBox1").Items.Cast<object>().Select(o => o.ToString().Trim()).ToArray();
@@ -97,16 +97,18 @@ namespace XMLSimilarity.Tests
 			}
 		}
 
+		static readonly string[] Sets = {
+			"Book_1.xml", "<book><title/><author/><year/></book>", "Book_2.xml", "<book><title/><author/></book>",
+			"Book_3.xml", "<book><title/><author/><price/></book>", "Car_1.xml", "<car><make><model/></make></car>",
+			"Car_2.xml", "<car><make><model/></make><engine/></car>", "Pet_1.xml", "<pet><name/><kind><breed/></kind></pet>",
+			"Pet_2.xml", "<pet><name/><kind><breed/><color/></kind></pet>" };
+
 		[Fact]
 		public void UserClustersKeepEachDocumentWithItsName()
 		{
 			Ui.Run(() =>
 			{
-				string folder = Files.Folder("Book_1.xml", "<book><title/><author/><year/></book>", "Book_2.xml", "<book><title/><author/></book>",
-					"Book_3.xml", "<book><title/><author/><price/></book>", "Car_1.xml", "<car><make><model/></make></car>",
-					"Car_2.xml", "<car><make><model/></make><engine/></car>", "Pet_1.xml", "<pet><name/><kind><breed/></kind></pet>",
-					"Pet_2.xml", "<pet><name/><kind><breed/><color/></kind></pet>");
-				Form3 form = Upload(folder, "Chawathe", "Single-level clustering of XML documents");
+				Form3 form = Upload(Files.Folder(Sets), "Chawathe", "Single-level clustering of XML documents");
 				Ui.Find<TextBox>(form, "textBox2").Text = "0.4";
 				Ui.Find<CheckBox>(form, "checkBox1").Checked = true;
 				DefineUserClusters(form, null, "Book", "Car", null, "Pet");
@@ -115,6 +117,79 @@ namespace XMLSimilarity.Tests
 					"UserCluster1_Pet_1 UserCluster1_Pet_2" }, Clusters(lines));
 				Assert.Contains("Global Recall = 0.714286", lines);
 			});
+		}
+
+		/// <summary>
+		/// In single-level clustering, does the step named by before (an Add before New Cluster, or a definition of Book left
+		/// half done), then defines Book and Car, then Pet, and checks the clusters of the run.
+		/// </summary>
+		internal static void BuildUserClustersAfter(Form form, string before)
+		{
+			ComboBox types = Ui.Find<ComboBox>(form, "comboBox3");
+			object singleLevel = types.SelectedItem;
+			DefineUserClusters(form, before == "Add before New Cluster" ? new[] { "Book" } : new[] { null, "Book" });
+			if (before == "untick and tick again") Ui.Find<CheckBox>(form, "checkBox2").Checked = false;
+			if (before == "change the comparison type and back")
+			{
+				types.SelectedIndex = 4;
+				types.SelectedItem = singleLevel;
+			}
+			DefineUserClusters(form, null, "Book", "Car", null, "Pet");
+			Assert.Equal(new[] { "UserCluster0_Book_1 UserCluster0_Book_2 UserCluster0_Book_3", "UserCluster0_Car_1 UserCluster0_Car_2",
+				"UserCluster1_Pet_1 UserCluster1_Pet_2" }, Clusters(Compute(form)));
+		}
+
+		[Theory]
+		[InlineData("Add before New Cluster")]
+		[InlineData("untick and tick again")]
+		[InlineData("change the comparison type and back")]
+		public void UserClustersStartAfresh(string before)
+		{
+			Ui.Run(() =>
+			{
+				Form3 form = Upload(Files.Folder(Sets), "Chawathe", "Single-level clustering of XML documents");
+				Ui.Find<TextBox>(form, "textBox2").Text = "0.4";
+				BuildUserClustersAfter(form, before);
+			});
+		}
+
+		[Fact]
+		public void UploadingAgainRunsTheComparisonTypeItShows()
+		{
+			Ui.Run(() =>
+			{
+				Form3 form = Upload(Files.Folder(Sets), "Chawathe", "Single-level clustering of XML documents");
+				Ui.Find<Button>(form, "button3").PerformClick();
+				Assert.Equal("Comparing an XML document to remaining directory documents", Ui.Find<ComboBox>(form, "comboBox3").SelectedItem);
+				Assert.Contains(Compute(form), l => l.StartsWith("Similarity values between XML-based document ' "));
+			});
+		}
+
+		[Fact]
+		public void SetsNeedAnUnderscoreInEveryNameAndOtherTypesStillRun()
+		{
+			Ui.Run(() =>
+			{
+				Form3 form = Upload(Files.Folder("A_1.xml", "<a><b/></a>", "A_2.xml", "<a><b/><c/></a>", "Other.xml", "<x/>"), "Chawathe",
+					"Comparing XML directory documents, one by one");
+				Assert.Contains(SetsThenOneByOne(form), l => l.StartsWith("Sim(' A_1', ' A_2')"));
+			});
+		}
+
+		/// <summary>
+		/// Chooses two sets, whose error's message box is closed as a user would once it shows, and checks that Compute is
+		/// gone; then runs one by one.
+		/// </summary>
+		internal static string[] SetsThenOneByOne(Form form)
+		{
+			Timer timer = new Timer();
+			timer.Tick += (s, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Text == "XML Data Entry Error").ToList()) f.Close(); };
+			timer.Start();
+			Ui.Find<ComboBox>(form, "comboBox3").SelectedIndex = 2;
+			timer.Stop();
+			Assert.False(Ui.Find<Button>(form, "button4").Visible);
+			Ui.Find<ComboBox>(form, "comboBox3").SelectedIndex = 1;
+			return Compute(form);
 		}
 	}
 }
